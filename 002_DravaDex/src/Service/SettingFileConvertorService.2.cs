@@ -1,0 +1,413 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DravaDex.ExtensionMethods;
+using DravaDex.Interface;
+using DravaDex.Library;
+using DravaDex.Models;
+
+namespace DravaDex.Service
+{
+    public partial class SettingFileConvertorService : ISettingFileConvertorService
+    {
+        
+    #region PrivateMethods
+
+        /// <summary>
+        /// Keeps one comment value per setting group: group i (0-based) keeps only the parameter at
+        /// index i in each "Comments" section and drops the rest. Example: with 8 groups, "Setting
+        /// Group 3" keeps index 2.
+        /// </summary>
+        private void UpdateSettingGroupCommentSections(List<GroupData> groupDataList)
+        {
+            for (int i = 0; i < groupDataList.Count; i++)
+            {
+                var commentBlockList = groupDataList[i].SettingDatas.Where(x => x.Name == "Comments");
+                foreach (var commentBlockSection in commentBlockList)
+                {
+                    // Walks backwards so RemoveAt does not shift the indexes still to be visited.
+                    for (int j = commentBlockSection.ParamDatas.Count - 1; j >= 0; j--)
+                    {
+                        if (j != i)
+                        {
+                            commentBlockSection.ParamDatas.RemoveAt(j);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Expands one group into eight "Setting Group N" groups. Each starts as a deep copy so a
+        /// value written into one group never changes another or the source group.
+        /// </summary>
+        private void UpdateSettingGroupSectionsData(List<GroupData> groupList, GroupData groupData, SettingData settingGroupNames)
+        {
+            List<GroupData> settingGroupSection = new();
+            for (int i = 1; i <= 8; i++)
+            {
+                settingGroupSection.Add(new GroupData
+                {
+                    Name = $"Setting Group {i}",
+                    SettingDatas = groupData.SettingDatas.DeepCopy()
+                });
+            }
+
+
+            // The j/k indexes address the copies the same way as the source. This holds because
+            // every copy was made from the same SettingDatas list.
+            for (int j = 0; j < groupData.SettingDatas.Count; j++)
+            {
+                List<ParamData> paramList = groupData.SettingDatas[j].ParamDatas;
+                for (int k = 0; k < paramList.Count; k++)
+                {
+                    // A null split leaves the copied value unchanged in all eight groups. A split
+                    // with more than eight entries would index past settingGroupSection and throw.
+                    List<string> paramValues = paramList[k].Value.SplitParamValue();
+                    if (paramValues != null)
+                    {
+                        for (int l = 0; l < paramValues.Count; l++)
+                        {
+                            settingGroupSection[l].SettingDatas[j].ParamDatas[k].Value = paramValues[l];
+                        }
+                    }
+                }
+            }
+            // Must run after the values are split, because it trims the Comments parameter lists
+            // by position.
+            UpdateSettingGroupCommentSections(settingGroupSection);
+            
+            foreach (GroupData sgSection in settingGroupSection)
+            {
+                groupList.Add(sgSection);
+            }
+        }
+
+        /// <summary>
+        /// Builds "Channel Group" from the first parameter of each setting in "CH_GRP". "888" means
+        /// the PMU supplies the angle reference. Any other value is a zero-based analog input
+        /// index.
+        /// </summary>
+        private void UpdateChannelGroup(List<GroupData> groupList)
+        {
+            GroupData channelGroup = new GroupData();
+            channelGroup.Name = "Channel Group";
+
+            GroupData sourceCG = groupList.Where(g => g.Name == "CH_GRP").FirstOrDefault();
+
+            if (sourceCG != null)
+            {
+                foreach (SettingData sourceSetting in sourceCG.SettingDatas)
+                {
+                    ParamData param = sourceSetting.ParamDatas.FirstOrDefault();
+                    if (param != null)
+                    {
+                        string channelSourceValue = param.Value;
+
+                        if (channelSourceValue == "888")
+                        {
+                            channelGroup.SettingDatas.Add(new SettingData
+                            {
+                                ID = "1",
+                                Name = "1",
+                                ParamDatas = new List<ParamData>()
+                                {
+                                    new ParamData
+                                    {
+                                        Key = "AngleReference",
+                                        Name = "Angle Reference for this Channel Group provided by",
+                                        Value = "PMU (GPS, 1PPS)"
+                                    }
+                                }
+                            });
+                            // groupList.Add runs inside the loop, so the same channelGroup
+                            // instance can be added once per matching source setting.
+                            groupList.Add(channelGroup);
+                        }
+                        else
+                        {
+                            // The source value is zero-based and Analog Inputs IDs are one-based.
+                            // Example: "3" selects the analog input with ID "4". A value that is
+                            // not numeric makes int.Parse throw.
+                            string updatedAnalogInputStr = (int.Parse(channelSourceValue) + 1).ToString();
+
+                            // Throws if there is no "Analog Inputs" group, because FirstOrDefault
+                            // returns null and then SettingDatas is read.
+                            SettingData analogSetting = groupList.Where(g => g.Name == "Analog Inputs").FirstOrDefault().SettingDatas
+                                .Where(s => s.ID == updatedAnalogInputStr).FirstOrDefault();
+
+                            if (analogSetting != null)
+                            {
+                                channelGroup.SettingDatas.Add(new SettingData
+                                {
+                                    ID = sourceSetting.ID,
+                                    Name = sourceSetting.Name,
+                                    ParamDatas = new List<ParamData>()
+                                    {
+                                        new ParamData
+                                        {
+                                            Key = "AngleReference",
+                                            Name = "Angle Reference for this Channel Group provided by",
+                                            Value = analogSetting.Name
+                                        }
+                                    }
+                                });
+                                groupList.Add(channelGroup);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Appends "|Deadband:x" or "|Scale:x" to each Class Data analog input, depending on
+        /// whether groupData is DNP_DEADBAND or DNP_SCALE. The lookup matches the DNP parameter Key
+        /// against the Name in the first setting of groupData.
+        /// </summary>
+        private void UpdateDNPClassDataWithDeadband(List<GroupData> groupList, GroupData groupData)
+        {
+            IEnumerable<GroupData> DNPGroups = groupList.Where(s => s.Name == "Class Data");
+            if (DNPGroups != null && DNPGroups.Count() > 0)
+            {
+                IEnumerable<ParamData> parameters = DNPGroups.SelectMany(s => s.SettingDatas).SelectMany(s => s.ParamDatas).Where(p => p.Name.Contains("Analog Inputs"));
+
+                foreach (ParamData DNPParamData in parameters)
+                {
+                    string paramName = DNPParamData.Key;
+                    ParamData paramData = groupData.SettingDatas[0].ParamDatas.Where(a => a.Name == paramName).FirstOrDefault();
+                    if (paramData != null)
+                    {
+                        // Trailing zeros are stripped before formatting, so the text is compact. A
+                        // value that is not numeric makes decimal.Parse throw.
+                        decimal value = decimal.Parse(paramData.Value).RemoveUnwantedZeros();
+
+                        if (groupData.Name == "DNP_DEADBAND")
+                        {
+                            DNPParamData.Value += $"|Deadband:{value}";
+                        }
+                        else if (groupData.Name == "DNP_SCALE")
+                        {
+                            DNPParamData.Value += $"|Scale:{value}";
+                        }
+                    }
+
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gives default deadband and scale values to analog inputs that did not get a
+        /// file-supplied Deadband. The filter skips anything that already contains "Deadband", so
+        /// this must run after UpdateDNPClassDataWithDeadband.
+        /// </summary>
+        private void UpdateDNPClassDataWithDeadbandDefault(List<GroupData> groupList)
+        {
+            // The channel lookup is rebuilt for the current file version and type before the
+            // defaults are read.
+            Library.Device.channelsInfo = new("Channels Lookup");
+            Library.Device.SetChannelsInfo();
+            Library.Device.UpdateChannelInfo(Library.Device.FileVersion, Library.Device.FileType);
+
+            IEnumerable<GroupData> DNPGroups = groupList.Where(s => s.Name == "Class Data");
+
+            if (DNPGroups != null && DNPGroups.Count() > 0)
+            {
+                var deadbandDefaults = FillDeadbandDefault();
+                IEnumerable<ParamData> parameters = DNPGroups.SelectMany(s => s.SettingDatas).SelectMany(s => s.ParamDatas).Where(p => p.Name.Contains("Analog Inputs") && !p.Value.Contains("Deadband"));
+
+                foreach (ParamData DNPParamData in parameters)
+                {
+                    string DNPParamDataString = DNPParamData.Value;
+                    string value = "";
+                    string decimalValue = "";
+
+                    // This check is not part of the else-if chain below. A value containing
+                    // "Magnitude" can still be overwritten when a later branch also matches.
+                    if (DNPParamData.Value.Contains("Magnitude"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("AI_Mag")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("AI_Mag")).FirstOrDefault()?.Item3 ?? "";
+                    }
+
+                    if (DNPParamData.Value.Contains(" Mag") || DNPParamData.Value.Contains("DC1") || DNPParamData.Value.Contains("DC2"))
+                    {
+                        // Picks the first default whose key contains "Mag". Any earlier key that
+                        // contains "Mag", such as one with "AI_Mag", is chosen first, so the order
+                        // of the defaults decides the result.
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("Mag")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("Mag")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains("Angle") || DNPParamData.Value.Contains(" Ang"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("AI_Ang")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("AI_Ang")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains("Frequency"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("FREQ")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("FREQ")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains("V1 pos") || DNPParamData.Value.Contains("V1 neg") || DNPParamData.Value.Contains("V1 zero") ||
+                        DNPParamData.Value.Contains("V2 pos") || DNPParamData.Value.Contains("V2 neg") || DNPParamData.Value.Contains("V2 zero") ||
+                        DNPParamData.Value.Contains("Voltage"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("V_POS")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("V_POS")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains("I1 pos") || DNPParamData.Value.Contains("I1 Pos") || DNPParamData.Value.Contains("I1 neg") || DNPParamData.Value.Contains("I1 zero") ||
+                        DNPParamData.Value.Contains("I2 pos") || DNPParamData.Value.Contains("I2 neg") || DNPParamData.Value.Contains("I2 zero") ||
+                        DNPParamData.Value.Contains("I3 pos") || DNPParamData.Value.Contains("I3 neg") || DNPParamData.Value.Contains("I3 zero") ||
+                        DNPParamData.Value.Contains("I4 pos") || DNPParamData.Value.Contains("I4 neg") || DNPParamData.Value.Contains("I4 zero") ||
+                        DNPParamData.Value.Contains("I5 pos") || DNPParamData.Value.Contains("I5 neg") || DNPParamData.Value.Contains("I5 zero"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("I_POS")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("I_POS")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains(" Operating") || DNPParamData.Value.Contains(" Restraint"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("I_POS")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("I_POS")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains(" Current"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("CURRENT")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("CURRENT")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains(" Accum"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("ACCUM")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("ACCUM")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains(" REF"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("I_POS")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("I_POS")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains("Pa|") || DNPParamData.Value.Contains("Pb|") || DNPParamData.Value.Contains("Pc|") ||
+                        DNPParamData.Value.Contains("Qa|") || DNPParamData.Value.Contains("Qb|") || DNPParamData.Value.Contains("Qc") ||
+                        DNPParamData.Value.Contains("Sa|") || DNPParamData.Value.Contains("Sb|") || DNPParamData.Value.Contains("Sc|") || DNPParamData.Value.Contains("P|") ||
+                        DNPParamData.Value.Contains("Q|") || DNPParamData.Value.Contains("S|") || DNPParamData.Value.Contains("P ") ||
+                        DNPParamData.Value.Contains("Q ") || DNPParamData.Value.Contains("S "))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("PQS")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("PQS")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains("PFa") || DNPParamData.Value.Contains("PFb") ||
+                        DNPParamData.Value.Contains("PFc") || DNPParamData.Value.Contains("PF|") || DNPParamData.Value.Contains("PF "))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("PF")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("PF")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains("Self Check Fail"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("SelfCheck")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("SelfCheck")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains("T.H.D"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("THD")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("THD")).FirstOrDefault()?.Item3 ?? "";
+                    }
+                    else if (DNPParamData.Value.Contains("Through Fault Count"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("Fault_count")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("Fault_count")).FirstOrDefault()?.Item3 ?? "";
+                    }
+
+                    else if (DNPParamData.Value.Contains("Active Setting Group"))
+                    {
+                        value = deadbandDefaults.Where(d => d.Item1.Contains("ActiveSettingGroup")).FirstOrDefault()?.Item2 ?? "";
+                        decimalValue = deadbandDefaults.Where(d => d.Item1.Contains("ActiveSettingGroup")).FirstOrDefault()?.Item3 ?? "";
+                    }
+
+
+                    // Each part is appended only when a default was found. An unmatched
+                    // measurement type keeps its original value unchanged.
+                    if (!string.IsNullOrEmpty(value))
+                    {
+                        DNPParamDataString = DNPParamDataString + "|Deadband:" + value;
+                    }
+
+                    if (!string.IsNullOrEmpty(decimalValue))
+                    {
+                        DNPParamDataString = DNPParamDataString + "|Scale:" + decimalValue;
+                    }
+
+                    DNPParamData.Value = DNPParamDataString;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds a class group named after groupData. It holds the active binary inputs, binary
+        /// outputs and analog inputs, in that order. Each category is sorted by numeric Key, and
+        /// the names are renumbered from 1.
+        /// </summary>
+        private static void UpdateDNPClassData(List<GroupData> groupList, GroupData groupData)
+        {
+            GroupData classGroupData = new GroupData();
+            classGroupData.Name = groupData.Name;
+
+            SettingData classSettingGroup = new SettingData();
+            classSettingGroup.Name = "general";
+
+            // Only for FileType "4500": parameter index 218 of the first setting is forced from
+            // ":Active" to ":InActive" so it drops out of the Active filters below. The index is
+            // fixed, so the list must hold at least 219 entries or the indexer throws before the
+            // null checks apply.
+            if (Library.Device.FileType == "4500")
+            {
+                if (!string.IsNullOrEmpty(groupData.SettingDatas[0]?.ParamDatas[218]?.Value) && groupData.SettingDatas[0].ParamDatas[218].Value.Contains(":Active"))
+                {
+                    groupData.SettingDatas[0].ParamDatas[218].Value = groupData.SettingDatas[0].ParamDatas[218].Value.Replace(":Active", ":InActive");
+                }
+            }
+
+            // This runs before the filters, so points it marks InActive are excluded.
+            InActiveClassDataAsPerDNPMap(groupList, groupData);
+
+            List<ParamData> BOs = groupData.SettingDatas.SelectMany(s => s.ParamDatas).Where(p => p.Name.Contains("Binary Inputs") && !p.Value.Contains("InActive"))
+                .OrderBy(o => Convert.ToInt32(o.Key)).ToList();
+            for (int i = 1; i <= BOs.Count; i++)
+            {
+                // Name is expected as "prefix:something". The part after the colon becomes the
+                // Key, and the name ends in the new 1-based position. Example: "Binary Inputs:17"
+                // with position 2 becomes Name "Binary Inputs:2" and Key "17". A name without a
+                // colon makes splits[1] throw.
+                var splits = BOs[i - 1].Name.Split(':');
+                BOs[i - 1].Name = $"{splits[0]}:{i}";
+                BOs[i - 1].Key = splits[1] ?? "";
+            }
+            classSettingGroup.ParamDatas.AddRange(BOs);
+
+
+            List<ParamData> BIs = groupData.SettingDatas.SelectMany(s => s.ParamDatas).Where(p => p.Name.Contains("Binary Outputs") && !p.Value.Contains("InActive"))
+                .OrderBy(o => Convert.ToInt32(o.Key)).ToList();
+            for (int i = 1; i <= BIs.Count; i++)
+            {
+                var splits = BIs[i - 1].Name.Split(':');
+                BIs[i - 1].Name = $"{splits[0]}:{i}";
+                BIs[i - 1].Key = splits[1] ?? "";
+            }
+            classSettingGroup.ParamDatas.AddRange(BIs);
+
+            List<ParamData> AIs = groupData.SettingDatas.SelectMany(s => s.ParamDatas).Where(p => p.Name.Contains("Analog Inputs") && !p.Value.Contains("InActive"))
+                .OrderBy(o => Convert.ToInt32(o.Key)).ToList();
+            for (int i = 1; i <= AIs.Count; i++)
+            {
+                var splits = AIs[i - 1].Name.Split(':');
+                AIs[i - 1].Name = $"{splits[0]}:{i}";
+                AIs[i - 1].Key = splits[1] ?? "";
+            }
+            classSettingGroup.ParamDatas.AddRange(AIs);
+
+            classGroupData.SettingDatas.Add(classSettingGroup);
+
+            groupList.Add(classGroupData);
+        }
+
+      #endregion
+    
+    }
+}
