@@ -32,7 +32,7 @@ namespace FileHandlerService.Library
         /// Pads to 16 digits, not 15, because the loop runs while i &gt;= 0. For 5 the result is
         /// "0000000000000101".
         /// </summary>
-        public static string ConvertDecimalToBinary(int value)
+        public static string ConvertDecimalToBinary(this int value)
         {
             int _val = value;
             string binary = "";

@@ -158,16 +158,16 @@ namespace FileHandlerService.Library
                             {
                                 ISettingObject so = Device.vWatts[inpInd];
                                 string str = "";
-                                string[] sArray = so.Name().Split(':');
+                                string[] nameParts = so.Name().Split(':');
                                 // For example, "A:B" becomes "A:Watts:B". A name with a single
                                 // part leaves the stored value as an empty string.
-                                if (sArray.Count() == 2)
+                                if (nameParts.Count() == 2)
                                 {
-                                    str = $"{sArray[0]}:{value}:{sArray[1]}";
+                                    str = $"{nameParts[0]}:{value}:{nameParts[1]}";
                                 }
-                                else if (sArray.Count() > 2)
+                                else if (nameParts.Count() > 2)
                                 {
-                                    str = $"{sArray[0]}:{value}:{sArray[1]}:{sArray[2]}";
+                                    str = $"{nameParts[0]}:{value}:{nameParts[1]}:{nameParts[2]}";
                                 }
                                 cProperties["INP_INDEX"] = str;
                             }
@@ -190,14 +190,14 @@ namespace FileHandlerService.Library
                             {
                                 ISettingObject so = Device.vWatts[inpInd];
                                 string str = "";
-                                string[] sArray = so.Name().Split(':');
-                                if (sArray.Count() == 2)
+                                string[] nameParts = so.Name().Split(':');
+                                if (nameParts.Count() == 2)
                                 {
-                                    str = $"{sArray[0]}:{value}:{sArray[1]}";
+                                    str = $"{nameParts[0]}:{value}:{nameParts[1]}";
                                 }
-                                else if (sArray.Count() > 2)
+                                else if (nameParts.Count() > 2)
                                 {
-                                    str = $"{sArray[0]}:{value}:{sArray[1]}:{sArray[2]}";
+                                    str = $"{nameParts[0]}:{value}:{nameParts[1]}:{nameParts[2]}";
                                 }
                                 cProperties["INP_INDEX"] = str;
                             }
@@ -220,14 +220,14 @@ namespace FileHandlerService.Library
                             {
                                 ISettingObject so = Device.vWatts[inpInd];
                                 string str = "";
-                                string[] sArray = so.Name().Split(':');
-                                if (sArray.Count() == 2)
+                                string[] nameParts = so.Name().Split(':');
+                                if (nameParts.Count() == 2)
                                 {
-                                    str = $"{sArray[0]}:{value}:{sArray[1]}";
+                                    str = $"{nameParts[0]}:{value}:{nameParts[1]}";
                                 }
-                                else if (sArray.Count() > 2)
+                                else if (nameParts.Count() > 2)
                                 {
-                                    str = $"{sArray[0]}:{value}:{sArray[1]}:{sArray[2]}";
+                                    str = $"{nameParts[0]}:{value}:{nameParts[1]}:{nameParts[2]}";
                                 }
                                 cProperties["INP_INDEX"] = str;
                             }
@@ -250,16 +250,16 @@ namespace FileHandlerService.Library
                             {
                                 ISettingObject so = Device.vAnalogInputs[inpInd];
                                 string str = "";
-                                string[] sArray = so.Name().Split(':');
-                                if (sArray.Count() == 2)
+                                string[] nameParts = so.Name().Split(':');
+                                if (nameParts.Count() == 2)
                                 {
                                     // The type is appended to the second part. For example, "A:B"
                                     // becomes "A:BTHD" and "A:B:C" becomes "A:BTHD:C".
-                                    str = $"{sArray[0] + ":" + sArray[1] + value}";
+                                    str = $"{nameParts[0] + ":" + nameParts[1] + value}";
                                 }
-                                else if (sArray.Count() > 2)
+                                else if (nameParts.Count() > 2)
                                 {
-                                    str = $"{sArray[0]}:{sArray[1]}{value}:{sArray[2]}";
+                                    str = $"{nameParts[0]}:{nameParts[1]}{value}:{nameParts[2]}";
                                 }
                                 cProperties["INP_INDEX"] = str;
                             }
@@ -282,16 +282,16 @@ namespace FileHandlerService.Library
                             {
                                 ISettingObject so = Device.vFrequency[inpInd];
                                 string str = "";
-                                string[] sArray = so.Name().Split(':');
-                                if (sArray.Count() == 2)
+                                string[] nameParts = so.Name().Split(':');
+                                if (nameParts.Count() == 2)
                                 {
                                     // The label is Freq here, not the displayed type text
                                     // "Frequency".
-                                    str = sArray[0] + ":Freq:" + sArray[1];
+                                    str = nameParts[0] + ":Freq:" + nameParts[1];
                                 }
-                                else if (sArray.Count() > 2)
+                                else if (nameParts.Count() > 2)
                                 {
-                                    str = $"{sArray[0]}:Freq:{sArray[1]}:{sArray[2]}";
+                                    str = $"{nameParts[0]}:Freq:{nameParts[1]}:{nameParts[2]}";
                                 }
                                 cProperties["INP_INDEX"] = str;
                             }
