@@ -1,5 +1,4 @@
 using FileHandlerService;
-using SettingsComparator.Converter;
 using SettingsComparator.Helper;
 using SettingsComparator.Models;
 using System;

@@ -1,7 +1,6 @@
 using QuestPDF.Fluent;
 using QuestPDF.Helpers;
 using QuestPDF.Infrastructure;
-using SettingsComparator.Converter;
 using SettingsComparator.Models;
 using SettingsComparator.Properties;
 using System;

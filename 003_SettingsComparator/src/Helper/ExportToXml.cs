@@ -1,4 +1,3 @@
-using SettingsComparator.Converter;
 using SettingsComparator.Models;
 using SettingsComparator.Properties;
 using System;
@@ -60,11 +59,11 @@ namespace SettingsComparator.Helper
                             // characters, and an invalid name makes the method return false. If
                             // both headers reduce to the same name, the second value replaces the
                             // first on the element.
-                            XmlAttribute firstValueAttribute = xmlDoc.CreateAttribute(RemoveSpecialCharacters(firstFileHeader));
+                            XmlAttribute firstValueAttribute = xmlDoc.CreateAttribute(firstFileHeader.RemoveSpecialCharacters());
                             firstValueAttribute.Value = nodeData.FirstValue;
                             nodeDataElement.Attributes.Append(firstValueAttribute);
 
-                            XmlAttribute secondtValueAttribute = xmlDoc.CreateAttribute(RemoveSpecialCharacters(secondFileHeader));
+                            XmlAttribute secondtValueAttribute = xmlDoc.CreateAttribute(secondFileHeader.RemoveSpecialCharacters());
                             secondtValueAttribute.Value = nodeData.SecondValue;
                             nodeDataElement.Attributes.Append(secondtValueAttribute);
                         }

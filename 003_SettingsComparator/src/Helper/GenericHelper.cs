@@ -1,5 +1,4 @@
 using FileHandlerService;
-using SettingsComparator.Converter;
 using SettingsComparator.Extensions;
 using SettingsComparator.Models;
 using SettingsComparator.Properties;
@@ -28,7 +27,7 @@ namespace SettingsComparator.Helper
         /// Values are compared case-insensitively through ToUpper. A null FirstValue or SecondValue
         /// throws.
         /// </summary>
-        public static IEnumerable<NodeData> GetFIlteredData(List<NodeData> NodeDataCollection, FilterBy filter)
+        public static IEnumerable<NodeData> GetFIlteredData(this List<NodeData> NodeDataCollection, FilterBy filter)
         {
             if (filter == FilterBy.Identical)
             {
@@ -169,7 +168,7 @@ namespace SettingsComparator.Helper
         /// This groups rows like GetCategoriesDataForExport, as tables named after each filter.
         /// Null or empty input is not checked here.
         /// </summary>
-        public static DataSet PrepareDataSet(IEnumerable<NodeData> models, FilterBy filterBy, string header1 = "", string header2 = "")
+        public static DataSet PrepareDataSet(this IEnumerable<NodeData> models, FilterBy filterBy, string header1 = "", string header2 = "")
         {
             DataSet dataSet = new();
 

@@ -14,7 +14,6 @@ using CommunityToolkit.Mvvm.Input;
 using FileHandlerService.Models;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Win32;
-using SettingsComparator.Converter;
 using SettingsComparator.Helper;
 using SettingsComparator.Interfaces;
 using SettingsComparator.Models;

@@ -1,5 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using SettingsComparator.ViewModels;
+using System.Windows;
 using System.Windows.Controls;
 
 namespace SettingsComparator.Views;
@@ -14,5 +15,14 @@ public partial class SettingsComparatorView : UserControl
         InitializeComponent();
         // Singleton registration means every instance of this view shares one view model.
         DataContext = App.Services.GetRequiredService<SettingsComparatorViewModel>();
+    }
+
+    /// <summary>
+    /// WPF has no command for LostFocus, so the page box hands itself to the view model's command
+    /// here.
+    /// </summary>
+    private void CurrentPageTextBox_LostFocus(object sender, RoutedEventArgs e)
+    {
+        ((SettingsComparatorViewModel)DataContext).CurrentPageLostFocusCommand.Execute(sender);
     }
 }
