@@ -104,8 +104,7 @@ namespace FileHandlerService.Library
                 }
                 else
                 {
-                    // Non-numeric values are shown as "Invalid" and flagged; Invalid stays set for
-                    // later keys until a branch clears it.
+                    // Non-numeric values are shown as "Invalid" and flagged.
                     comment = "Invalid";
                     Invalid = true;
                 }

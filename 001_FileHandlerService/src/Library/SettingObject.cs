@@ -173,8 +173,9 @@ namespace FileHandlerService.Library
             // Dictionary.Add throws if the same key arrives twice for one object.
             cProperties.Add(param, comment);
             // The flag recorded is the current Invalid state, which a derived class may have set
-            // while handling this key.
+            // while handling this key. It is then cleared so that it does not mark later keys.
             isInvalidStatusList.Add(param, isInvalid);
+            isInvalid = false;
         }
         //**********************************************************************************
         //FUNCTION: Misc.

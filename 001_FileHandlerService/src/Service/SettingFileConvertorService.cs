@@ -220,9 +220,8 @@ namespace FileHandlerService.Service
                             }
                             });
 
-                            // groupData is the same object each time, so several CH_GRP settings
-                            // add the same group to the list more than once.
-                            groupList.Add(groupData);
+                            if (!groupList.Contains(groupData))
+                                groupList.Add(groupData);
                         }
                         else
                         {
@@ -250,7 +249,8 @@ namespace FileHandlerService.Service
                                     }
                                     });
 
-                                    groupList.Add(groupData);
+                                    if (!groupList.Contains(groupData))
+                                        groupList.Add(groupData);
                                 }
                             }
                         }
@@ -261,16 +261,18 @@ namespace FileHandlerService.Service
 
         /// <summary>
         /// Splits up to 64 external inputs into four "PMU Digital" settings of 16 each, named
-        /// Name1..Name16 within each setting. Example: ID 35 goes to setting "3" as Name3.
+        /// Name1..Name16 within each setting. Example: ID 35 goes to setting "3" as Name3. An
+        /// existing "PMU Digital" group is filled in place, keeping the settings and names it has.
         /// </summary>
         private void UpdatePMUEIList(List<GroupData> groupList, GroupData groupData)
         {
-            var gd = new GroupData();
+            var gd = groupList.Where(g => g.Name == "PMU Digital").FirstOrDefault() ?? new GroupData();
             gd.Name = "PMU Digital";
 
             if (groupData != null)
             {
                 var settingid = 1;
+                if (!gd.SettingDatas.Any(s => s.ID == settingid.ToString()))
                 gd.SettingDatas.Add(new SettingData
                 {
                     ID = settingid.ToString(),
@@ -287,7 +289,7 @@ namespace FileHandlerService.Service
                     var pd = setData.ParamDatas.FirstOrDefault();
                     if (pd != null)
                     {
-                        if (sd != null)
+                        if (sd != null && !sd.ParamDatas.Any(p => p.Key == $"Name{setData.ID}"))
                         {
                             sd.ParamDatas.Add(new ParamData
                             {
@@ -300,6 +302,7 @@ namespace FileHandlerService.Service
                 }
 
                 settingid = 2;
+                if (!gd.SettingDatas.Any(s => s.ID == settingid.ToString()))
                 gd.SettingDatas.Add(new SettingData
                 {
                     ID = settingid.ToString(),
@@ -315,7 +318,7 @@ namespace FileHandlerService.Service
                     var id2 = Convert.ToInt32(setData.ID) - 16;
                     if (pd != null)
                     {
-                        if (sd2 != null)
+                        if (sd2 != null && !sd2.ParamDatas.Any(p => p.Key == $"Name{id2}"))
                         {
                             sd2.ParamDatas.Add(new ParamData
                             {
@@ -328,6 +331,7 @@ namespace FileHandlerService.Service
                 }
 
                 settingid = 3;
+                if (!gd.SettingDatas.Any(s => s.ID == settingid.ToString()))
                 gd.SettingDatas.Add(new SettingData
                 {
                     ID = settingid.ToString(),
@@ -343,7 +347,7 @@ namespace FileHandlerService.Service
                     var id3 = Convert.ToInt32(setData.ID) - 32;
                     if (pd != null)
                     {
-                        if (sd3 != null)
+                        if (sd3 != null && !sd3.ParamDatas.Any(p => p.Key == $"Name{id3}"))
                         {
                             sd3.ParamDatas.Add(new ParamData
                             {
@@ -356,6 +360,7 @@ namespace FileHandlerService.Service
                 }
 
                 settingid = 4;
+                if (!gd.SettingDatas.Any(s => s.ID == settingid.ToString()))
                 gd.SettingDatas.Add(new SettingData
                 {
                     ID = settingid.ToString(),
@@ -371,7 +376,7 @@ namespace FileHandlerService.Service
                     var id4 = Convert.ToInt32(setData.ID) - 48;
                     if (pd != null)
                     {
-                        if (sd4 != null)
+                        if (sd4 != null && !sd4.ParamDatas.Any(p => p.Key == $"Name{id4}"))
                         {
                             sd4.ParamDatas.Add(new ParamData
                             {
@@ -383,14 +388,13 @@ namespace FileHandlerService.Service
                     }
                 }
             }
-            if (gd.SettingDatas?.Count > 0)
+            if (gd.SettingDatas?.Count > 0 && !groupList.Contains(gd))
                 groupList.Add(gd);
         }
 
         /// <summary>
         /// Virtual inputs go into setting "5" of the same "PMU Digital" group. If PMUEI has not
-        /// come first, a new group is created here, and a later PMUEI adds a second "PMU Digital"
-        /// group.
+        /// come first, a new group is created here, and a later PMUEI adds its settings to it.
         /// </summary>
         private void UpdatePMUVIList(List<GroupData> groupList, GroupData groupData)
         {
@@ -553,10 +557,9 @@ namespace FileHandlerService.Service
                                         Name = $"Name{id}",
                                         Value = name + " (Not Active)"
                                     });
-                                    // Sorting parses every Name after removing "Name". A "Mask"
-                                    // entry would become "Mask" and fail to parse, so this only
-                                    // works when the setting has no Mask entry.
-                                    sd.ParamDatas = sd.ParamDatas.OrderBy(o => int.Parse(o.Name.Replace("Name", ""))).ToList();
+                                    // Sorts by the number after "Name". Entries without one,
+                                    // such as "Mask", sort first.
+                                    sd.ParamDatas = sd.ParamDatas.OrderBy(o => int.TryParse(o.Name.Replace("Name", ""), out var n) ? n : 0).ToList();
                                 }
                             }
                         }
