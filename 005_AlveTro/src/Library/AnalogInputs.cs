@@ -48,7 +48,7 @@ namespace AlveTro.Library
 
                 // Parameters whose channel index is past the device's analog channels are skipped,
                 // not stored.
-                if (this.Device.vAnalogInputs.Count >= sequenceNo)
+                if (Device.vAnalogInputs.Count >= sequenceNo)
                 {
                     base.ParseKVP(kvp, seq);
                     // DC parameters are stored, but they do not rename an analog channel.
@@ -56,7 +56,7 @@ namespace AlveTro.Library
                     {
                         // For a "4000" file, "I1A" is index 4, so channel [3] gets the value as
                         // its name.
-                        this.Device.vAnalogInputs[sequenceNo - 1].SetName(val);
+                        Device.vAnalogInputs[sequenceNo - 1].SetName(val);
                     }                   
                 }
                 
@@ -109,7 +109,7 @@ namespace AlveTro.Library
 
             // A "4500" file adds the second voltage set and VG before the currents, shifting every
             // current index by 4.
-            if (this.Device.FileType == "4500")
+            if (Device.FileType == "4500")
             {
                 this.sequenceList.Add("V2A", ++seq);
                 this.sequenceList.Add("V2B", ++seq);
@@ -127,7 +127,7 @@ namespace AlveTro.Library
             this.sequenceList.Add("I3C", ++seq);
 
             // The fourth and fifth current sets are only in "4000" files.
-            if (this.Device.FileType == "4000")
+            if (Device.FileType == "4000")
             {
                 this.sequenceList.Add("IA4", ++seq);
                 this.sequenceList.Add("IB4", ++seq);
@@ -138,7 +138,7 @@ namespace AlveTro.Library
             }
             // For a file type that is neither, DC, IN and the extra sets have index 1 and rename
             // channel 0.
-            if (this.Device.FileType == "4500")
+            if (Device.FileType == "4500")
             {
                 this.sequenceList.Add("IN1", ++seq);
                 this.sequenceList.Add("IN2", ++seq);

@@ -1,6 +1,5 @@
 using System.Collections.Concurrent;
 using System.Xml;
-using AlveTro.Group;
 using AlveTro.ExtensionMethods;
 
 namespace AlveTro.Library
@@ -286,7 +285,7 @@ namespace AlveTro.Library
                         // File type 4500 with any version other than 601 takes this branch. Type
                         // 4000, and type 4500 version 601, take the next one. Any other file type
                         // leaves the numeric entry as it is.
-                        if (this.Device.FileType == "4500" && this.Device.FileVersion != "601")
+                        if (Device.FileType == "4500" && Device.FileVersion != "601")
                         {
                             // Codes missing from groupLogicInputList, which means anything outside
                             // 0 to 93, show as Unused.
@@ -332,7 +331,7 @@ namespace AlveTro.Library
                                 values[i] = "Unused";
                             }
                         }
-                        else if (this.Device.FileType == "4000" || (this.Device.FileType == "4500" && this.Device.FileVersion == "601"))
+                        else if (Device.FileType == "4000" || (Device.FileType == "4500" && Device.FileVersion == "601"))
                         {
                             if (groupLogicInputList.ContainsKey(tmp) == true)
                             {

@@ -545,10 +545,10 @@ namespace AlveTro.Library
                 // paramList falls back to sequence 1 and therefore targets the first output.
                 if (key.EndsWith("NAME"))
                 {
-                    if (this.Device.vOutput.Count >= seq)
+                    if (Device.vOutput.Count >= seq)
                     {
                         base.ParseKVP(kvp, seq);
-                        this.Device.vOutput[seq - 1].SetName(val);
+                        Device.vOutput[seq - 1].SetName(val);
                     }
                 }
                 else if (key.StartsWith("Dropout_Timers"))
@@ -556,7 +556,7 @@ namespace AlveTro.Library
                     // Dropout timers occupy sequences 33-64, so the timer for output n has
                     // sequence 32 + n. This check keeps only outputs the device actually has. For
                     // example, with 16 outputs, Dropout_Timers_Output_17 (sequence 49) is dropped.
-                    if (this.Device.vOutput.Count + 32 >= seq) //offset of 32
+                    if (Device.vOutput.Count + 32 >= seq) //offset of 32
                     {
                         base.ParseKVP(kvp, seq);
                     }
@@ -565,7 +565,7 @@ namespace AlveTro.Library
                 {
                     // Reset types occupy sequences 65-96 (64 + n), with the same rule of one entry
                     // per existing output.
-                    if (this.Device.vOutput.Count + 64 >= seq)
+                    if (Device.vOutput.Count + 64 >= seq)
                     {
                         base.ParseKVP(kvp, seq);
                     }

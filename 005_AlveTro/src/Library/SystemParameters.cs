@@ -678,7 +678,7 @@ namespace AlveTro.Library
                 {
                     // File version "401" knows only the phase codes 0..5. Later versions add
                     // 6..11, and in both versions unknown codes show as 0°.
-                    if (this.Device.FileVersion == "401")
+                    if (Device.FileVersion == "401")
                     {
                         switch (paramValue)
                         {

@@ -1,0 +1,10 @@
+namespace AlveTro.Interface
+{
+    /// <summary>
+    /// Despite the Async name, this returns a plain bool synchronously.
+    /// </summary>
+    public interface ISchemaValidatorService
+    {
+        bool ValidateSchemaAsync();
+    }
+}
