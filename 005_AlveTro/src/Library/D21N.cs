@@ -283,7 +283,7 @@ namespace AlveTro.Library
                 var newStr = params_.JoinParamValues();
                 kvp = tempName + "=" + newStr;
             }
-            else if (tempName.EndsWith("3I0_SUPERV"))
+            else if (tempName.EndsWith("3IO_SUPERV"))
             {
                 List<string> params_ = tempValue.SplitParamValue();
                 float retFloat = 0f;
@@ -340,7 +340,7 @@ namespace AlveTro.Library
             paramList.Add("D21N1_CHAR_ANGLE", ++increment);
             paramList.Add("D21N1_PICKUP_DELAY", ++increment);
             paramList.Add("D21N1_IDELTA_SUPERV", ++increment);
-            paramList.Add("D21N1_3I0_SUPERV", ++increment);
+            paramList.Add("D21N1_3IO_SUPERV", ++increment);
             paramList.Add("D21N2_ENAB", ++increment);
             paramList.Add("D21N2_CHAR_TYPE", ++increment);
             paramList.Add("D21N2_FWD_REACH", ++increment);
@@ -349,7 +349,7 @@ namespace AlveTro.Library
             paramList.Add("D21N2_CHAR_ANGLE", ++increment);
             paramList.Add("D21N2_PICKUP_DELAY", ++increment);
             paramList.Add("D21N2_IDELTA_SUPERV", ++increment);
-            paramList.Add("D21N2_3I0_SUPERV", ++increment);
+            paramList.Add("D21N2_3IO_SUPERV", ++increment);
             paramList.Add("D21N3_ENAB", ++increment);
             paramList.Add("D21N3_CHAR_TYPE", ++increment);
             paramList.Add("D21N3_FWD_REACH", ++increment);
@@ -359,27 +359,7 @@ namespace AlveTro.Library
             paramList.Add("D21N3_CHAR_ANGLE", ++increment);
             paramList.Add("D21N3_PICKUP_DELAY", ++increment);
             paramList.Add("D21N3_IDELTA_SUPERV", ++increment);
-            paramList.Add("D21N3_3I0_SUPERV", ++increment);
-            paramList.Add("D21N4_ENAB", ++increment);
-            paramList.Add("D21N4_CHAR_TYPE", ++increment);
-            paramList.Add("D21N4_FWD_REACH", ++increment);
-            paramList.Add("D21N4_REV_REACH", ++increment);
-            paramList.Add("D21N4_R1", ++increment);
-            paramList.Add("D21N4_R2", ++increment);
-            paramList.Add("D21N4_CHAR_ANGLE", ++increment);
-            paramList.Add("D21N4_PICKUP_DELAY", ++increment);
-            paramList.Add("D21N4_IDELTA_SUPERV", ++increment);
-            paramList.Add("D21N4_3I0_SUPERV", ++increment);
-            paramList.Add("D21N5_ENAB", ++increment);
-            paramList.Add("D21N5_CHAR_TYPE", ++increment);
-            paramList.Add("D21N5_FWD_REACH", ++increment);
-            paramList.Add("D21N5_REV_REACH", ++increment);
-            paramList.Add("D21N5_R1", ++increment);
-            paramList.Add("D21N5_R2", ++increment);
-            paramList.Add("D21N5_CHAR_ANGLE", ++increment);
-            paramList.Add("D21N5_PICKUP_DELAY", ++increment);
-            paramList.Add("D21N5_IDELTA_SUPERV", ++increment);
-            paramList.Add("D21N5_3I0_SUPERV", ++increment);
+            paramList.Add("D21N3_3IO_SUPERV", ++increment);
         }
 
         /// <summary>

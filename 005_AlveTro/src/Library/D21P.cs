@@ -70,28 +70,11 @@ namespace AlveTro.Library
             paramList.Add("D21P3_PICKUP_DELAY", ++increment);
             paramList.Add("D21P3_IDELTA_SUPERV", ++increment);
 
-            paramList.Add("D21P4_ENAB", ++increment);
-            paramList.Add("D21P4_CHAR_TYPE", ++increment);
-            paramList.Add("D21P4_FWD_REACH", ++increment);
-            paramList.Add("D21P4_REV_REACH", ++increment);
-            paramList.Add("D21P4_R1", ++increment);
-            paramList.Add("D21P4_R2", ++increment);
-            paramList.Add("D21P4_CHAR_ANGLE", ++increment);
-            paramList.Add("D21P4_PICKUP_DELAY", ++increment);
-            paramList.Add("D21P4_IDELTA_SUPERV", ++increment);
 
-            paramList.Add("D21P5_ENAB", ++increment);
-            paramList.Add("D21P5_CHAR_TYPE", ++increment);
-            paramList.Add("D21P5_FWD_REACH", ++increment);
-            paramList.Add("D21P5_REV_REACH", ++increment);
-            paramList.Add("D21P5_R1", ++increment);
-            paramList.Add("D21P5_R2", ++increment);
-            paramList.Add("D21P5_CHAR_ANGLE", ++increment);
-            paramList.Add("D21P5_PICKUP_DELAY", ++increment);
-            paramList.Add("D21P5_IDELTA_SUPERV", ++increment);
 
             // This name is caught by the "21P_ANGLE" branch in ParseKVP and shown in degrees.
             paramList.Add("D21TILT_21P_ANGLE", ++increment);
+            paramList.Add("D21TILT_21N_ANGLE", ++increment);
 
             // Shown with one decimal through the RESISTANCE branch, unlike R1 and R2, which use
             // two.

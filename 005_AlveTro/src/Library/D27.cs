@@ -22,15 +22,30 @@ namespace AlveTro.Library
         private void AddParamList()
         {
             int i = 0;
-            paramList.Add("D27_V1_ENAB", ++i);
-            paramList.Add("D27_V1_GATESWITCH", ++i);
-            paramList.Add("D27_V1_PICKUP", ++i);
-            paramList.Add("D27_V1_TP", ++i);
-            paramList.Add("D27_V2_ENAB", ++i);
-            paramList.Add("D27_V2_GATESWITCH", ++i);
-            paramList.Add("D27_V2_PICKUP", ++i);
-            paramList.Add("D27_V2_TP", ++i);
-
+            paramList.Add("D27_1_MAIN_ENAB", ++i);
+            paramList.Add("D27_1_MAIN_GATE_SWITCH", ++i);
+            paramList.Add("D27_1_MAIN_PKUP_LVL", ++i);
+            paramList.Add("D27_1_MAIN_PKUP_DLY", ++i);
+            paramList.Add("D27_2_MAIN_ENAB", ++i);
+            paramList.Add("D27_2_MAIN_GATE_SWITCH", ++i);
+            paramList.Add("D27_2_MAIN_PKUP_LVL", ++i);
+            paramList.Add("D27_2_MAIN_PKUP_DLY", ++i);
+            paramList.Add("D27_1_AUX_ENAB", ++i);
+            paramList.Add("D27_1_AUX_GATE_SWITCH", ++i);
+            paramList.Add("D27_1_AUX_PKUP_LVL", ++i);
+            paramList.Add("D27_1_AUX_PKUP_DLY", ++i);
+            paramList.Add("D27_2_AUX_ENAB", ++i);
+            paramList.Add("D27_2_AUX_GATE_SWITCH", ++i);
+            paramList.Add("D27_2_AUX_PKUP_LVL", ++i);
+            paramList.Add("D27_2_AUX_PKUP_DLY", ++i);
+            paramList.Add("D27_1_ENAB", ++i);
+            paramList.Add("D27_1_GATE_SWITCH", ++i);
+            paramList.Add("D27_1_PKUP_LVL", ++i);
+            paramList.Add("D27_1_PKUP_DLY", ++i);
+            paramList.Add("D27_2_ENAB", ++i);
+            paramList.Add("D27_2_GATE_SWITCH", ++i);
+            paramList.Add("D27_2_PKUP_LVL", ++i);
+            paramList.Add("D27_2_PKUP_DLY", ++i);
         }
 
         private void AlterParamList()
@@ -84,7 +99,7 @@ namespace AlveTro.Library
                 var val = values.JoinParamValues();
                 kvp = paramName + "=" + val;
             }
-            else if (paramName.EndsWith("GATESWITCH"))
+            else if (paramName.EndsWith("GATE_SWITCH"))
             {
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
@@ -114,7 +129,7 @@ namespace AlveTro.Library
                 var val = values.JoinParamValues();
                 kvp = paramName + "=" + val;
             }
-            else if (paramName.EndsWith("PICKUP"))
+            else if (paramName.EndsWith("PKUP_LVL"))
             {
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
@@ -133,7 +148,7 @@ namespace AlveTro.Library
                 var val = values.JoinParamValues();
                 kvp = paramName + "=" + val;
             }
-            else if (paramName.EndsWith("TP"))
+            else if (paramName.EndsWith("PKUP_DLY"))
             {
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)

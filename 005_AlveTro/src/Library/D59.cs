@@ -30,23 +30,33 @@ namespace AlveTro.Library
 
             paramList.Add("D59_1_MAIN_ENAB", ++seq);
             paramList.Add("D59_1_MAIN_GATESWITCH", ++seq);
-            paramList.Add("D59_1_MAIN_PICKUP", ++seq);
-            paramList.Add("D59_1_MAIN_TP", ++seq);
+            paramList.Add("D59_1_MAIN_PKUP_LVL", ++seq);
+            paramList.Add("D59_1_MAIN_PKUP_DLY", ++seq);
 
             paramList.Add("D59_1_AUX_ENAB", ++seq);
             paramList.Add("D59_1_AUX_GATESWITCH", ++seq);
-            paramList.Add("D59_1_AUX_PICKUP", ++seq);
-            paramList.Add("D59_1_AUX_TP", ++seq);
+            paramList.Add("D59_1_AUX_PKUP_LVL", ++seq);
+            paramList.Add("D59_1_AUX_PKUP_DLY", ++seq);
 
             paramList.Add("D59_2_MAIN_ENAB", ++seq);
             paramList.Add("D59_2_MAIN_GATESWITCH", ++seq);
-            paramList.Add("D59_2_MAIN_PICKUP", ++seq);
-            paramList.Add("D59_2_MAIN_TP", ++seq);
+            paramList.Add("D59_2_MAIN_PKUP_LVL", ++seq);
+            paramList.Add("D59_2_MAIN_PKUP_DLY", ++seq);
 
             paramList.Add("D59_2_AUX_ENAB", ++seq);
             paramList.Add("D59_2_AUX_GATESWITCH", ++seq);
-            paramList.Add("D59_2_AUX_PICKUP", ++seq);
-            paramList.Add("D59_2_AUX_TP", ++seq);
+            paramList.Add("D59_2_AUX_PKUP_LVL", ++seq);
+            paramList.Add("D59_2_AUX_PKUP_DLY", ++seq);
+
+            paramList.Add("D59_1_ENAB", ++seq);
+            paramList.Add("D59_1_GATESWITCH", ++seq);
+            paramList.Add("D59_1_PKUP_LVL", ++seq);
+            paramList.Add("D59_1_PKUP_DLY", ++seq);
+
+            paramList.Add("D59_2_ENAB", ++seq);
+            paramList.Add("D59_2_GATESWITCH", ++seq);
+            paramList.Add("D59_2_PKUP_LVL", ++seq);
+            paramList.Add("D59_2_PKUP_DLY", ++seq);
         }
 
         private void AlterParamList()
@@ -70,9 +80,8 @@ namespace AlveTro.Library
                 kvp = key + "=" + value;
             }
 
-            // GATESWITCH and PICKUP are tested before TP because none of these suffixes overlaps,
-            // but TP must not come first in any future key that ends in "…TP" as part of a longer
-            // suffix.
+            // None of the suffixes ENAB, GATESWITCH, PKUP_LVL and PKUP_DLY overlaps, so the order
+            // of the tests does not matter.
             if (key.EndsWith("ENAB"))
             {
                 List<string> values = ExtensionMethods.ExtensionMethods.SplitParamValue(value);
@@ -140,7 +149,7 @@ namespace AlveTro.Library
 
                 kvp = key + "=" + paramValue;
             }
-            else if (key.EndsWith("PICKUP"))
+            else if (key.EndsWith("PKUP_LVL"))
             {
                 List<string> values = ExtensionMethods.ExtensionMethods.SplitParamValue(value);
                 for (int i = 0; i < values.Count; i++)
@@ -166,7 +175,7 @@ namespace AlveTro.Library
 
                 kvp = key + "=" + paramValue;
             }
-            else if (key.EndsWith("TP"))
+            else if (key.EndsWith("PKUP_DLY"))
             {
                 List<string> values = ExtensionMethods.ExtensionMethods.SplitParamValue(value);
                 for (int i = 0; i < values.Count; i++)
