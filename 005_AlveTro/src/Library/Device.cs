@@ -70,7 +70,7 @@ namespace AlveTro.Library
 
         public static List<string> D59NList = new List<string> { "D59N_MAIN", "D59N_AUX" , "D59N"};
 
-        public static List<string> D59List = new List<string> { "D59_1_MAIN", "D59_2_MAIN", "D59_1_AUX", "D59_2_AUX" , "D59_1" , "D59_2"};
+        public static List<string> D59List = new List<string> { "D59", "D59_1_MAIN", "D59_2_MAIN", "D59_1_AUX", "D59_2_AUX" , "D59_1" , "D59_2"};
 
         public static List<string> TOEWSList = new List<string> { "TOEWS"};
 
@@ -107,7 +107,7 @@ namespace AlveTro.Library
 
         public static List<string> D5051List = new List<string> { "D5051", "D50_51HV", "D50_51LV", "D50_51TV", "D51HV", "D51LV", "D51TV", "D51ADP" };
 
-        public static List<string> D5051NList = new List<string> { "D50_51NHV", "D50_51NLV", "D51NHV", "D51NLV", "D51NTV" };
+        public static List<string> D5051NList = new List<string> { "D50G51G", "D50_51NHV", "D50_51NLV", "D51NHV", "D51NLV", "D51NTV" };
 
         /// <summary>
         /// Checked after D5051NList in the placement chain, so "D50G51G" is the only entry that
@@ -131,7 +131,7 @@ namespace AlveTro.Library
         /// Values here must match the "GROUPLOGICnn" section names exactly. The two-digit form
         /// matches the aliases built in SetAliesName.
         /// </summary>
-        public static List<string> GroupLogicList = new List<string> { "GROUPLOGIC01", "GROUPLOGIC02", "GROUPLOGIC03", "GROUPLOGIC04", "GROUPLOGIC05", "GROUPLOGIC06", "GROUPLOGIC07", "GROUPLOGIC08", "GROUPLOGIC09", "GROUPLOGIC10", "GROUPLOGIC11", "GROUPLOGIC12", "GROUPLOGIC14", "GROUPLOGIC15", "GROUPLOGIC16"};
+        public static List<string> GroupLogicList = new List<string> { "GROUPLOGIC01", "GROUPLOGIC02", "GROUPLOGIC03", "GROUPLOGIC04", "GROUPLOGIC05", "GROUPLOGIC06", "GROUPLOGIC07", "GROUPLOGIC08", "GROUPLOGIC09", "GROUPLOGIC10", "GROUPLOGIC11", "GROUPLOGIC12", "GROUPLOGIC13", "GROUPLOGIC14", "GROUPLOGIC15", "GROUPLOGIC16"};
 
         public static List<string> GroupLogicAlterNameList = new List<string> { "GL 1", "GL 2", "GL 3", "GL 4", "GL 5", "GL 6", "GL 7", "GL 8", "GL 9", "GL 10", "GL 11", "GL 12", "GL 13", "GL 14", "GL 15", "GL 16" };
 

@@ -200,19 +200,22 @@ public class OutputMatrix : SettingObject
         }
 
         //フラグは末尾に付与する
-        if (actualSectionName == "ACTIONS_2" || actualSectionName == "OUTPUTS_2")
+        // ACTIONS and OUTPUTS share this one object, so a key that the other of the two has
+        // already stored is appended to that row, after a '|', instead of making a second row of
+        // the same name.
+        var param = cProperties.Where(p => p.Name == key).FirstOrDefault();
+        if (actualSectionName == "ACTIONS_2" || actualSectionName == "OUTPUTS_2" || param != null)
         {
             // In the _2 sections the flags do not create a setting. They are appended, element by
             // element, to the value already stored under the same key. This only takes effect when
             // that key was parsed before, and element i of the stored value gets element i of
             // listPV.
-            var param = cProperties.Where(p => p.Name == key).FirstOrDefault();
             if (param != null)
             {
                 var listParam = param.Value.SplitParamValue();
                 for (int i = 0; i < listParam.Count; i++)
                 {
-                    listParam[i] += listPV[i];
+                    listParam[i] += (actualSectionName is "ACTIONS" or "OUTPUTS" ? "|" : "") + listPV[i];
                 }
                 var v = listParam.JoinParamValues();
                 param.Value = v;
@@ -229,7 +232,7 @@ public class OutputMatrix : SettingObject
         if (!paramNoDisplayList.ContainsKey(key))
         {
             //出力接点動作説明・出力状態監視                
-            if (actualSectionName is "ACTIONS" or "OUTPUTS")
+            if (actualSectionName is "ACTIONS" or "OUTPUTS" && param == null)
             {
                 // Names not in paramList take order 1.
                 seq = paramList.ContainsKey(kvp.Split('=')[0]) ? paramList[kvp.Split('=')[0]] : 1;

@@ -450,9 +450,9 @@ namespace AlveTro.Service
             {
                 foreach (var paramData in item.ParamDatas)
                 {
-                    if (paramData.Name.Contains("HV Voltage Input Connection"))
+                    if (paramData.Caption.Contains("HV Voltage Input Connection"))
                     {
-                        paramData.Name = paramData.Name.Replace("HV", "");
+                        paramData.Caption = paramData.Caption.Replace("HV", "");
                     }
                 }
             }
@@ -461,9 +461,9 @@ namespace AlveTro.Service
             {
                 foreach (var paramData in item.ParamDatas)
                 {
-                    if (paramData.Name.Contains("HV Voltage Input Connection"))
+                    if (paramData.Caption.Contains("HV Voltage Input Connection"))
                     {
-                        paramData.Name = paramData.Name.Replace("HV", "");
+                        paramData.Caption = paramData.Caption.Replace("HV", "");
                     }
                 }
             }

@@ -255,7 +255,7 @@ namespace AlveTro.Service
                                 }
                                 break;
                             case "D27_2_MAIN_TRIP":
-                                bfSetting = settingGroupCol.SettingDatas.Where(s => s.Name.Contains("27")).FirstOrDefault()?.ParamDatas.Where(s => s.Name.Contains("D27_2_MAIN_ENAB") || s.Name.Contains("D27_1_ENAB")).FirstOrDefault();
+                                bfSetting = settingGroupCol.SettingDatas.Where(s => s.Name.Contains("27")).FirstOrDefault()?.ParamDatas.Where(s => s.Name.Contains("D27_2_MAIN_ENAB") || s.Name.Contains("D27_2_ENAB")).FirstOrDefault();
                                 if (bfSetting?.Value == "Disabled")
                                 {
                                     data.Value = "Disabled";

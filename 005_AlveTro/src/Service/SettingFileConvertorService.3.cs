@@ -370,7 +370,7 @@ namespace AlveTro.Service
                 // For file type 4500, entry 218 of the first setting is forced to ":InActive"
                 // before the DNP map pass and the filters below, so it never reaches the point
                 // list.
-                if (!string.IsNullOrEmpty(groupData.SettingDatas[0] ?.ParamDatas[218] ?.Value) && groupData.SettingDatas[0].ParamDatas[218].Value.Contains(":Active"))
+                if (!string.IsNullOrEmpty(groupData.SettingDatas[0] ?.ParamDatas.ElementAtOrDefault(218) ?.Value) && groupData.SettingDatas[0].ParamDatas[218].Value.Contains(":Active"))
                 {
                     groupData.SettingDatas[0].ParamDatas[218].Value = groupData.SettingDatas[0].ParamDatas[218].Value.Replace(":Active", ":InActive");
                 }
