@@ -225,8 +225,8 @@ namespace AlveTro.Service
             {
                 return setting.Name!;
             }
-            // Same list as Constants.notChannelData; entries are trimmed because they are
-            // separated by ", ".
+            // The groups that are not channels; entries are trimmed because they are separated by
+            // ", ".
             List<string> notChannelDataGroups = "Identification, Logic Functions, External Inputs, GOOSE Virtual Inputs, Fault Locator, Meter Groups, Class Data, DNP_AI, Channel Group".Split(",").Select(p => p.Trim()).ToList();
             // group.Name is dereferenced here, so a null group name throws.
             if (group.Name == "Class Data" || group.Name == "Identification" || group.Name.StartsWith("Setting Group"))
@@ -241,23 +241,6 @@ namespace AlveTro.Service
             {
                 return "Channel " + setting.ID;
             }
-        }
-
-        /// <summary>
-        /// Returns an empty list unless the value contains ';'; a value without a separator yields
-        /// no parts, not one.
-        /// </summary>
-        private static List<string> SplitParamValue(string value)
-        {
-            List<string> values = new List<string>();
-            if (!string.IsNullOrEmpty(value))
-            {
-                if (value.Contains(';'))
-                {
-                    values = value.Split(';').ToList();
-                }
-            }
-            return values;
         }
 
         #endregion
