@@ -51,8 +51,8 @@ namespace AlveTro.Service
                 for (int i = 0; i < paramDatas.Count; i++)
                 {
                     List<string> paramValues = paramDatas[i].Value.SplitParamValue();
-                    // A value that does not split returns null and stays as copied, so every group
-                    // keeps the whole original text.
+                    // A value that does not split gives one part, so the other groups keep the
+                    // whole original text as copied.
                     if (paramValues != null)
                     {
                         for (int k = 0; k < paramValues.Count; k++)
