@@ -12,7 +12,7 @@ namespace QuadeVo.Library
     /// The static lookup tables and lists are shared by every Device, so ParseModel on one instance
     /// replaces the channel lists and channel info seen by all of them.
     /// </summary>
-    public class Device : SettingObject
+    public partial class Device : SettingObject
     {
 
         public string sFile = string.Empty;
@@ -58,41 +58,6 @@ namespace QuadeVo.Library
         public const string SettingInfoGroupName = "SettingInfoGroup1";
         public const string ProtectionFunctionName = "ProtectionFunctions";
 
-        public static LookUpData saClassAlias;
-        public static LookUpData saAlias;
-        public static LookUpData channelsInfo;
-        public static List<string> idList;
-        public static List<string> settingInfoGroupList;
-        public static List<string> outputMatrixList;
-        public static List<string> SummationChannelsList;
-        public static List<string> Current1List;
-        public static List<string> Current2List;
-        public static List<string> Current3List;
-        public static List<string> Current4List;
-        public static List<string> Summation1List;
-        public static List<string> Summation2List;
-        public static List<string> Summation3List;
-        public static List<string> Summation4List;
-        public static List<string> D50LSList;
-        public static List<string> MainVoltageList;
-        public static List<string> AuxVoltageList;
-        public static List<string> ImplementedGroupList;
-        public static List<string> D27List;
-        public static List<string> D59OverVoltageList;
-        public static List<string> ProLogicList;
-        public static List<string> SystemParametersList;
-        public static List<string> GroupLogicList;
-        public static List<string> PowerChannelsGroupList;
-        public static List<string> protectionFunctionList;
-        public static List<ISettingObject> vAnalogInputs;
-        public static List<ISettingObject> vEI;
-        public static List<ISettingObject> vVI;
-        public static List<ISettingObject> vPLogic;
-        public static List<ISettingObject> vGLogic;
-        public static List<ISettingObject> vOutput;
-        public static List<ISettingObject> vPF;
-        public static List<ISettingObject> vFrequency;
-        public static List<ISettingObject> vControlCommands;
 
         /// <summary>
         /// The Set* calls fill in inherited alias, module, priority and alarm data, and must run

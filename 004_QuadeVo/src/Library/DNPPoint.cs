@@ -1,6 +1,5 @@
 using System.Xml;
 using QuadeVo.ExtensionMethods;
-using QuadeVo.Misc;
 
 namespace QuadeVo.Library
 {

@@ -1,4 +1,3 @@
-using static QuadeVo.Misc.CommonLib;
 using QuadeVo.ExtensionMethods;
 
 namespace QuadeVo.Library

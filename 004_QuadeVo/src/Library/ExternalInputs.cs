@@ -1,5 +1,4 @@
 using System.Xml;
-using static QuadeVo.Misc.CommonLib;
 
 namespace QuadeVo.Library
 {

@@ -1,7 +1,6 @@
 using System.Xml;
 using QuadeVo.ExtensionMethods;
 
-using static QuadeVo.Misc.CommonLib;
 
 namespace QuadeVo.Library
 {

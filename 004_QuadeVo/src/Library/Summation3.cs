@@ -212,7 +212,7 @@ namespace QuadeVo.Library
                     {
                         // The unit text depends on the device file version; only version "401"
                         // counts operations per minute.
-                        if (this.Device.FileVersion == "401")
+                        if (Device.FileVersion == "401")
                         {
                             valList[i] = valList[i] + " operations/minute";
                         }

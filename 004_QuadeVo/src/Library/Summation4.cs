@@ -193,7 +193,7 @@ namespace QuadeVo.Library
                     {
                         // Only device file version "401" shows operations per minute; every other
                         // version shows operations per duration.
-                        if (this.Device.FileVersion == "401")
+                        if (Device.FileVersion == "401")
                         {
                             valList[i] = valList[i] + " operations/minute";
                         }

@@ -2,7 +2,6 @@ using QuadeVo.ExtensionMethods;
 using QuadeVo.Interface;
 using QuadeVo.Library;
 using QuadeVo.Models;
-using QuadeVo.Models.ValueObjects;
 
 namespace QuadeVo.Service
 {

@@ -85,7 +85,7 @@ namespace QuadeVo.Service
                     dDev.ParseModel(filePath);
                     // Read after ParseModel, because FileType is a static value that the parse
                     // sets.
-                    this.fileType = Device.FileType;
+                    SettingFileConvertorService.fileType = Device.FileType;
 
                     dDev.FormatXml((XmlElement)elementRoot);
                 }

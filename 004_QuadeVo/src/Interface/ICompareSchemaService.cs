@@ -1,0 +1,12 @@
+using QuadeVo.Models;
+
+namespace QuadeVo.Interface
+{
+    /// <summary>
+    /// Compares two parsed devices and reports their differences.
+    /// </summary>
+    public interface ICompareSchemaService
+    {
+        DeviceDataDifference Compare(DeviceData deviceData1, DeviceData deviceData2);
+    }
+}

@@ -1,0 +1,10 @@
+namespace QuadeVo.Interface
+{
+    /// <summary>
+    /// Despite the Async name, this returns a plain bool synchronously.
+    /// </summary>
+    public interface ISchemaValidatorService
+    {
+        bool ValidateSchemaAsync();
+    }
+}
