@@ -70,7 +70,10 @@ namespace QuadeVo.Library
             {
                 Name = paramNameString,
                 Value = valString,
-                Sequence = sequence
+                Sequence = sequence,
+                // A formatter writes "Invalid" in place of a bad value or of a bad ';'-part, so the
+                // entry carries the flag into the comparison.
+                IsInvalid = valString.Split(';').Contains("Invalid")
             });
         }
         /// <summary>
@@ -87,7 +90,10 @@ namespace QuadeVo.Library
             {
                 Name = paramNameString,
                 Value = valString,
-                Sequence = sequence
+                Sequence = sequence,
+                // A formatter writes "Invalid" in place of a bad value or of a bad ';'-part, so the
+                // entry carries the flag into the comparison.
+                IsInvalid = valString.Split(';').Contains("Invalid")
             });
         }
         public virtual void FormatXml(XmlElement e)
@@ -101,8 +107,7 @@ namespace QuadeVo.Library
                 XmlElement el = docItem.CreateElement("param");
                 el.SetAttribute("Name", param.Name);
                 el.SetAttribute("Sequence", param.Sequence.ToString());
-                // This reads each entry's own IsInvalid flag, not the object-level Invalid that
-                // the decoders set.
+                // This reads each entry's own IsInvalid flag, set by ParseKVP.
                 el.SetAttribute("Invalid", param.IsInvalid ? "1" : "0");
                 el.SetAttribute("Value", param.Value);
                 // An exact alias for the whole name wins. Otherwise each '_'-separated part is

@@ -50,6 +50,8 @@ namespace QuadeVo.Library
             paramList.Add("VIN28", ++paramSeq);
             paramList.Add("VIN29", ++paramSeq);
             paramList.Add("VIN30", ++paramSeq);
+            paramList.Add("VIN31", ++paramSeq);
+            paramList.Add("VIN32", ++paramSeq);
 
         }
 
@@ -59,7 +61,7 @@ namespace QuadeVo.Library
         }
 
         /// <summary>
-        /// Keys are not prefixed here, so they must match VIN1 to VIN30 exactly.
+        /// Keys are not prefixed here, so they must match VIN1 to VIN32 exactly.
         /// </summary>
         public override void ParseKVP(string kvp, int seq = 1)
         {

@@ -1,0 +1,79 @@
+using QuadeVo.Models;
+using QuadeVo.Service;
+using Xunit;
+
+namespace SettingsComparator.Tests;
+
+/// <summary>
+/// Compares hand-written .sps files through QuadeVo's FileMatchService, as the app does.
+/// </summary>
+public class QuadeVoTests
+{
+    private static DeviceDataDifference Compare(string file1, string file2)
+    {
+        var dir = Path.Combine(AppContext.BaseDirectory, "data", "sps");
+        return new FileMatchService().FileCompare(Path.Combine(dir, file1), Path.Combine(dir, file2))!;
+    }
+
+    /// <summary>
+    /// Every row of the result as "group/setting[/sub-setting]/row", wrapper sections included.
+    /// </summary>
+    private static List<(string Path, ParamDataDifference Row)> Rows(DeviceDataDifference result)
+    {
+        var rows = new List<(string, ParamDataDifference)>();
+        void Add(string path, SettingDataDifference setting)
+        {
+            rows.AddRange(setting.ParamDatas.Select(p => ($"{path}/{setting.Name}/{p.Name}", p)));
+            if (setting is SettingInfoDataDifference info)
+            {
+                info.SettingInfoDatas.ForEach(s => Add($"{path}/{setting.Name}", s));
+            }
+        }
+        result.GroupDatas.ForEach(g => g.SettingDatas.ForEach(s => Add(g.Name, s)));
+        return rows;
+    }
+
+    private static List<string> Differences(DeviceDataDifference result) =>
+        Rows(result).Where(r => r.Row.IsDifference)
+            .Select(r => $"{r.Path}: {r.Row.Value1} | {r.Row.Value2}").ToList();
+
+    [Fact]
+    public void FileCompare_ReportsTheDifferencesOfTwoSpsFiles()
+    {
+        var result = Compare("a.sps", "b.sps");
+
+        const string outputs = "Output Contacts Active:1, 2 |Recording Fault:Inactive |Recording Swing:Inactive";
+        Assert.Equal(new List<string>
+        {
+            "Identification/Relay/File Name: a.sps | b.sps",
+            "Setting Group 1/Protection Functions/27/Undervoltage 27 Main Pickup: 50.0 V | Invalid",
+            "Setting Group 2/Current 1/  Detector 1 Pickup Delay : 0.5 s | 0.75 s",
+            "Setting Group 3/Protection Functions/27/Undervoltage 27 Main: Enabled | Disabled",
+            $"Setting Group 3/Output Matrix/27 Main: {outputs} | Disabled",
+        }, Differences(result));
+
+        var invalid = Rows(result).Single(r => r.Path == "Setting Group 1/Protection Functions/27/Undervoltage 27 Main Pickup").Row;
+        Assert.False(invalid.IsInvalid1);
+        Assert.True(invalid.IsInvalid2);
+    }
+
+    [Fact]
+    public void FileCompare_ReadsGroupLogic13()
+    {
+        var result = Compare("gl13a.sps", "gl13b.sps");
+
+        Assert.Contains("Setting Group 1/Group Logic/GL 13/Group Logic 13: Enabled | Disabled", Differences(result));
+    }
+
+    [Fact]
+    public void FileCompare_PowerChannelsStoresAnInvalidValueUnderItsOwnName()
+    {
+        var result = Compare("pca.sps", "pcb.sps");
+
+        var rows = Rows(result).Where(r => r.Path.StartsWith("Power Channels/")).ToList();
+        var row = Assert.Single(rows);
+        Assert.Equal("Power Channels/general/Power Channel -1 Voltage Channel", row.Path);
+        Assert.Equal(("Main Voltage", "Invalid"), (row.Row.Value1, row.Row.Value2));
+        Assert.True(row.Row.IsInvalid2);
+    }
+}
