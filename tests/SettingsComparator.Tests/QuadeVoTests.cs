@@ -62,7 +62,7 @@ public class QuadeVoTests
     {
         var result = Compare("gl13a.sps", "gl13b.sps");
 
-        Assert.Contains("Setting Group 1/Group Logic/GL 13/Group Logic 13: Enabled | Disabled", Differences(result));
+        Assert.Contains("Setting Group 1/Group Logic/GL 13/Enabled: Enabled | Disabled", Differences(result));
     }
 
     [Fact]

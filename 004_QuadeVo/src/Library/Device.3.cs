@@ -434,6 +434,7 @@ namespace QuadeVo.Library
                 "GROUPLOGIC10",
                 "GROUPLOGIC11",
                 "GROUPLOGIC12",
+                "GROUPLOGIC13",
                 "GROUPLOGIC14",
                 "GROUPLOGIC15",
                 "GROUPLOGIC16",

@@ -54,8 +54,7 @@ namespace QuadeVo.Library
             else if (key.EndsWith("VOLTAGE_INPT"))
             {
                 int outKey = 0;
-                // A non-numeric code marks the object invalid; kvp is then left with the
-                // unprefixed original key, so the setting falls back to position 1.
+                // A non-numeric code marks the object invalid and is stored as "Invalid".
                 if (!int.TryParse(value, out outKey))
                 {
                     value = "Invalid";
@@ -80,8 +79,8 @@ namespace QuadeVo.Library
                             value = "Disabled";
                             break;
                     }
-                    kvp = key + "=" + value;
                 }
+                kvp = key + "=" + value;
 
             }
             else if (key.EndsWith("CURRENT_INPT"))
@@ -129,8 +128,8 @@ namespace QuadeVo.Library
                             value = "Disabled";
                             break;
                     }
-                    kvp = key + "=" + value;
                 }
+                kvp = key + "=" + value;
             }
             // alterparamlist is never filled in this class, so no key is renamed here.
             if (alterparamlist.ContainsKey(key))
