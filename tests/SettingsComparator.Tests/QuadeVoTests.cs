@@ -52,6 +52,10 @@ public class QuadeVoTests
             $"Setting Group 3/Output Matrix/27 Main: {outputs} | Disabled",
         }, Differences(result));
 
+        var relay = Rows(result).Where(r => r.Path.StartsWith("Identification/Relay/")).ToDictionary(r => r.Path, r => r.Row.Value1);
+        Assert.Equal("QV-4001-00-00-00-60-01", relay["Identification/Relay/Serial Number"]);
+        Assert.Equal("402", relay["Identification/Relay/Setting Version"]);
+
         var invalid = Rows(result).Single(r => r.Path == "Setting Group 1/Protection Functions/27/Undervoltage 27 Main Pickup").Row;
         Assert.False(invalid.IsInvalid1);
         Assert.True(invalid.IsInvalid2);
