@@ -29,7 +29,7 @@ namespace DravaDex.ExtensionMethods
         /// </summary>
         /// <param name="value">The value of the parameter string value to be split.</param>
         /// <returns>The split list of values.</returns>
-        public static List<string> SplitParamValue(string value)
+        public static List<string> SplitParamValue(this string value)
         {
             List<string> valueList = new List<string>();
             if (!string.IsNullOrEmpty(value))
@@ -50,7 +50,7 @@ namespace DravaDex.ExtensionMethods
         /// </summary>
         /// <param name="itemList">The list of items to be joined.</param>
         /// <returns>The joined string.</returns>
-        public static string JoinParamValues(List<string> itemList)
+        public static string JoinParamValues(this List<string> itemList)
         {
             var itemRelay = string.Join(";", itemList);
             // Only one trailing ';' is removed, and only when the last item is empty. For example,

@@ -10,7 +10,7 @@ namespace DravaDex.Library
             ParamInfo R = new ParamInfo();
             ParamInfo X = new ParamInfo();
 
-            if (this.FileVersion == "402" && this.FileType == "4000")
+            if (Device.FileVersion == "402" && Device.FileType == "4000")
             {
                 var cSettings = vGroups.ContainsKey(SettingInfoGroupName) ? vGroups[SettingInfoGroupName] : null;
 
@@ -59,7 +59,7 @@ namespace DravaDex.Library
 
         private void RemoveTargetFromPrologicin402Files()
         {
-            if (this.FileType == "4000" && this.FileVersion == "402")
+            if (Device.FileType == "4000" && Device.FileVersion == "402")
             {
                 var cSettings = vGroups.ContainsKey(SettingInfoGroupName) ? vGroups[SettingInfoGroupName] : null;
 
@@ -132,7 +132,7 @@ namespace DravaDex.Library
         }
         private void RemoveSOTFin401()
         {
-            if (this.FileType == "4000" && this.FileVersion == "401")
+            if (Device.FileType == "4000" && Device.FileVersion == "401")
             {
                 var cSettings = vGroups.ContainsKey(SettingInfoGroupName) ? vGroups[SettingInfoGroupName] : null;
 

@@ -1,5 +1,3 @@
-using DravaDex.Library.Generators;
-
 namespace DravaDex.Library;
 
 public partial class Device

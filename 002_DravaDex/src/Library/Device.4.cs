@@ -9,19 +9,7 @@ namespace DravaDex.Library {
     /// A device holds its setting groups keyed by section name. The update methods move settings
     /// between sections and renumber their display order.
     /// </summary>
-    public class Device : SettingObject {
-        #region Constants
-        /// <summary>
-        /// The key of the group holding the protection sections: Line Parameters, 79, Scheme
-        /// Selector, Breaker Status and 50BF.
-        /// </summary>
-        public const string SettingInfoGroupName = "SettingInfoGroup1";
-        #endregion
-
-        #region Variables
-        public Dictionary<string, SettingGroup> vGroups;
-        #endregion
-
+    public partial class Device : SettingObject {
         #region Update functions
         private void UpdateOutputMatrixAccordingtoRelay() {
             #region Variables

@@ -9,10 +9,8 @@ namespace DravaDex.Library
     /// Settings model for one stored relay file; the private upgrade steps below edit vGroups in
     /// place and branch on FileType ("4000" or "4500") and, in one case, FileVersion.
     /// </summary>
-    public class Device : SettingObject
+    public partial class Device : SettingObject
     {
-        public const string SettingInfoGroupName = "SettingInfoGroup1";
-        public Dictionary<string, SettingGroup> vGroups;
         private void AddWindingInSystemParameter()
         {
             SettingGroup systemParametersGroup = vGroups.ContainsKey("SystemParameters") ? vGroups["SystemParameters"] : null;

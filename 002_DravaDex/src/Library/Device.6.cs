@@ -26,7 +26,7 @@ namespace DravaDex.Library
                 {
                     // The tilt copy is made only for type 4500, and for type 4000 at versions 407
                     // and 408. The load-impedance copy below runs for every file type.
-                    if (this.FileType == "4500" || (this.FileType == "4000" && (this.FileVersion == "407" || this.FileVersion == "408")))
+                    if (Device.FileType == "4500" || (Device.FileType == "4000" && (Device.FileVersion == "407" || Device.FileVersion == "408")))
                     {
                         newParameter = so21P.cProperties.Where(x => x.Name.EndsWith("D21TILT_21N_ANGLE")).FirstOrDefault().DeepCopy();
 
@@ -64,7 +64,7 @@ namespace DravaDex.Library
             ParamInfo newParameter1 = null;
             ParamInfo newParameter2 = null;
 
-            if (this.FileType == "4500")
+            if (Device.FileType == "4500")
             {
                 SettingGroup systemParameters = vGroups.ContainsKey("SystemParameters") ? vGroups["SystemParameters"] : null;
 

@@ -1,5 +1,4 @@
 using System;
-using DravaDex.Library.Extentions;
 using Newtonsoft.Json;
 
 namespace DravaDex.Library

@@ -7,7 +7,7 @@ namespace DravaDex.Library
     /// Holds device-wide state as static fields, so every instance and every parsed file shares the
     /// same lookup tables, channel counts and setting lists until they are reset.
     /// </summary>
-    public class Device : SettingObject
+    public partial class Device : SettingObject
     {
         /// <summary>
         /// Set the Module names

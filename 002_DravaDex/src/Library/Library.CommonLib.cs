@@ -142,7 +142,7 @@ namespace DravaDex.Library
         /// '.' no zeros are removed. Convert.ChangeType then parses the string back, also with the
         /// current culture.
         /// </summary>
-        public static T RemoveUnwantedZeros<T>(T value) where T : struct, IComparable, IFormattable, IConvertible
+        public static T RemoveUnwantedZeros<T>(this T value) where T : struct, IComparable, IFormattable, IConvertible
         {
             // Ensure the type is a numeric type
             if (!typeof(T).IsNumericType())

@@ -84,6 +84,174 @@ namespace DravaDex.Service
         }
 
         /// <summary>
+        /// Sets an Output Matrix entry of each setting group to "Disabled" when the function that
+        /// drives it is off in the same group. The function setting and its enable are found by
+        /// exact name, because some names hold others ("59" in "59N", "PL 1" in "PL 10"). Entries
+        /// with no enable, and missing settings or parameters, keep their value.
+        /// </summary>
+        private void UpdateOutputMatrixDisable(List<GroupData> groupList)
+        {
+            var settingGroupCols = groupList.Where(s => s.Name.Contains("Setting Group"));
+
+            foreach (var settingGroupCol in settingGroupCols)
+            {
+                var outputMatrix = settingGroupCol.SettingDatas.Where(s => s.Name.Contains("Output Matrix")).FirstOrDefault();
+
+                if (outputMatrix != null)
+                {
+                    foreach (var data in outputMatrix.ParamDatas)
+                    {
+                        string settingName = null;
+                        string enableName = null;
+                        string offValue = "Disabled";
+                        switch (data.Name)
+                        {
+                            // Trip and alarm of one zone read the same zone enable, e.g. D21P2_ENAB.
+                            case "D21P1_TRIP": case "D21P2_TRIP": case "D21P3_TRIP": case "D21P4_TRIP": case "D21P5_TRIP":
+                            case "D21P2_ALARM": case "D21P3_ALARM": case "D21P4_ALARM": case "D21P5_ALARM":
+                                settingName = "21P";
+                                enableName = data.Name.Substring(0, 5) + "_ENAB";
+                                break;
+                            case "LOAD_ENCROACH_BLK":
+                                settingName = "21P";
+                                enableName = "D21LOAD_ENAB";
+                                break;
+                            case "D21N1_TRIP": case "D21N2_TRIP": case "D21N3_TRIP": case "D21N4_TRIP": case "D21N5_TRIP":
+                            case "D21N2_ALARM": case "D21N3_ALARM": case "D21N4_ALARM": case "D21N5_ALARM":
+                                settingName = "21N";
+                                enableName = data.Name.Substring(0, 5) + "_ENAB";
+                                break;
+                            case "D252759_OUTPUT":
+                                settingName = "Sync Check";
+                                enableName = "Sync Check_ENAB";
+                                break;
+                            case "D27_V1_OUTPUT": case "D27_V2_OUTPUT":
+                                settingName = "27";
+                                enableName = data.Name.Replace("_OUTPUT", "_ENAB");
+                                break;
+                            case "D59_1_V1_OUTPUT": case "D59_2_V1_OUTPUT": case "D59_1_V2_OUTPUT": case "D59_2_V2_OUTPUT":
+                                settingName = "59";
+                                enableName = data.Name.Replace("_OUTPUT", "_ENAB");
+                                break;
+                            case "D59NDEF_TRIP": case "D59NDEF_ALARM":
+                                settingName = "59N";
+                                enableName = "D59NDEF_ENAB";
+                                break;
+                            case "D59NINV_TRIP": case "D59NINV_ALARM":
+                                settingName = "59N";
+                                enableName = "D59NINV_ENAB";
+                                break;
+                            case "D50BFMAIN1_TRIP": case "D50BFMAIN2_TRIP":
+                                settingName = "50BF";
+                                enableName = "D50BFMAIN_ENAB";
+                                break;
+                            case "D50BFAUX1_TRIP": case "D50BFAUX2_TRIP":
+                                settingName = "50BF";
+                                enableName = "D50BFAUX_ENAB";
+                                break;
+                            case "D50LS_I1_OUTPUT": case "D50LS_I2_OUTPUT":
+                                settingName = "50LS";
+                                enableName = data.Name.Replace("_OUTPUT", "_ENAB");
+                                break;
+                            case "D50_TRIP":
+                                settingName = "50/51/67";
+                                enableName = "D5051_D50_ENAB";
+                                break;
+                            case "D51_TRIP": case "D51_ALARM":
+                                settingName = "50/51/67";
+                                enableName = "D5051_D51_ENAB";
+                                break;
+                            case "D50N_TRIP":
+                                settingName = "50N/51N/67";
+                                enableName = "D50N_51N_67_D50_ENAB";
+                                break;
+                            case "D51N_TRIP": case "D51N_ALARM":
+                                settingName = "50N/51N/67";
+                                enableName = "D50N_51N_67_D51_ENAB";
+                                break;
+                            case "D50G_TRIP":
+                                settingName = "50G/51G/67";
+                                enableName = "50G/51G/67_D50_ENAB";
+                                break;
+                            case "D51G_TRIP": case "D51G_ALARM":
+                                settingName = "50G/51G/67";
+                                enableName = "50G/51G/67_D51_ENAB";
+                                break;
+                            case "D5046N_TRIP":
+                                settingName = "46-50/46-51/67";
+                                enableName = "D4650_4651_67_D50_ENAB";
+                                break;
+                            case "D5146N_TRIP": case "D5146_ALARM":
+                                settingName = "46-50/46-51/67";
+                                enableName = "D4650_4651_67_D51_ENAB";
+                                break;
+                            case "D46BC_TRIP":
+                                settingName = "46BC";
+                                enableName = "46BC_ENAB";
+                                break;
+                            // The 68 block has no enable: its MODE reads "OFF" when the function is off.
+                            case "D68_P_S_BLOCK_TRIP": case "D68_OUTBLND_ALARM": case "D68_INNBLND_ALARM":
+                                settingName = "68";
+                                enableName = "68_MODE";
+                                offValue = "OFF";
+                                break;
+                            case "D79MAIN_RECLOSE": case "D79AUX_RECLOSE":
+                                settingName = "79";
+                                enableName = "D79_ENAB";
+                                break;
+                            case "D79_1PHA_MAIN_RECLOSE": case "D79_1PHB_MAIN_RECLOSE": case "D79_1PHC_MAIN_RECLOSE":
+                            case "D79_1PHA_AUX_RECLOSE": case "D79_1PHB_AUX_RECLOSE": case "D79_1PHC_AUX_RECLOSE":
+                                settingName = "79";
+                                enableName = "D79_1PH_ENAB";
+                                break;
+                            case "D79_FAULT_LOCKOUT":
+                                settingName = "79";
+                                enableName = "79_FL_TIMER_ENAB";
+                                break;
+                            case "D81_1_TRIP": case "D81_2_TRIP": case "D81_3_TRIP": case "D81_4_TRIP":
+                                settingName = "81";
+                                enableName = data.Name.Replace("_TRIP", "_ENAB");
+                                break;
+                            case "D60CTS_MAIN": case "D60CTS_AUX":
+                                settingName = "60CTS";
+                                enableName = data.Name + "_ELEMENT";
+                                break;
+                            case "D60_ALARM":
+                                settingName = "60";
+                                enableName = "60_ENAB";
+                                break;
+                            case "DEADLINE_TRIP":
+                                settingName = "SOTF";
+                                enableName = "SOTF_ENAB";
+                                break;
+                            case "ZCIRCLE_TRIG":
+                                settingName = "Z Circle Trigger";
+                                enableName = "ENAB";
+                                break;
+                            case "DEF_SCHEME_TRIP": case "DEF_SCHEME_SEND":
+                                settingName = "Scheme Selector";
+                                enableName = "DEF_SCHEME_SELECT";
+                                break;
+                            // PROLOGIC1 to PROLOGIC24 read PROLOGICn_ENAB of "PL n".
+                            case var name when name.StartsWith("PROLOGIC"):
+                                settingName = "PL " + name.Substring("PROLOGIC".Length);
+                                enableName = name + "_ENAB";
+                                break;
+                        }
+                        if (settingName != null)
+                        {
+                            var enable = settingGroupCol.SettingDatas.Where(s => s.Name == settingName).FirstOrDefault()?.ParamDatas.Where(s => s.Name == enableName).FirstOrDefault();
+                            if (enable?.Value == offValue)
+                            {
+                                data.Value = "Disabled";
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Builds "Channel Group" from the first parameter of each setting in "CH_GRP". "888" means
         /// the PMU supplies the angle reference. Any other value is a zero-based analog input
         /// index.
