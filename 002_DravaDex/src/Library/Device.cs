@@ -310,7 +310,7 @@ namespace DravaDex.Library
                         {
                             D4650_4651_67SectionName = "46-50/46-51/67";
                         }
-                        if (D5051NList.Contains(value))
+                        if (D50N51NList.Contains(value))
                         {
                             D50N51NSectionName = "50G/51G";
                         }

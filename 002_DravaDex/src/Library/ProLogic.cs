@@ -311,37 +311,37 @@ namespace DravaDex.Library
                                 // gives "EI 1" and reads vEI[0].
                                 if (44 <= intVal && 63 >= intVal)
                                 {
-                                    string valueext = Device.vEI.Count >= intVal - 44 ? Device.vEI[intVal - 44].GetName() : "";
+                                    string valueext = Device.vEI.Count > intVal - 44 ? Device.vEI[intVal - 44].GetName() : "";
                                     valueNameList[i] = $"EI {intVal - 43} [{valueext}]";
                                 }
                                 else if (294 <= intVal && 297 >= intVal)
                                 {
-                                    string valueext = Device.vEI.Count >= intVal - 274 ? Device.vEI[intVal - 274].GetName() : "";
+                                    string valueext = Device.vEI.Count > intVal - 274 ? Device.vEI[intVal - 274].GetName() : "";
                                     valueNameList[i] = $"EI {intVal - 273} [{valueext}]";
                                 }
                                 else if (64 <= intVal && 87 >= intVal)
                                 {
-                                    string valueext = Device.vPLogic.Count >= intVal - 64 ? Device.vPLogic[intVal - 64].GetName() : "";
+                                    string valueext = Device.vPLogic.Count > intVal - 64 ? Device.vPLogic[intVal - 64].GetName() : "";
                                     valueNameList[i] = $"PL {intVal - 63} [{valueext}]";
                                 }
                                 else if (122 <= intVal && 151 >= intVal)
                                 {
-                                    string valueext = Device.vVI.Count >= intVal - 122 ? Device.vVI[intVal - 122].GetName() : "";
+                                    string valueext = Device.vVI.Count > intVal - 122 ? Device.vVI[intVal - 122].GetName() : "";
                                     valueNameList[i] = $"VI {intVal - 121} [{valueext}]";
                                 }
                                 else if (90 <= intVal && 109 >= intVal)
                                 {
-                                    string valueext = Device.vOutput.Count >= intVal - 79 ? Device.vOutput[intVal - 79].GetName() : "";
+                                    string valueext = Device.vOutput.Count > intVal - 79 ? Device.vOutput[intVal - 79].GetName() : "";
                                     valueNameList[i] = $"OC {intVal - 78} [{valueext}]";
                                 }
                                 else if (298 <= intVal && 308 >= intVal)
                                 {
-                                    string valueext = Device.vOutput.Count >= intVal - 277 ? Device.vOutput[intVal - 277].GetName() : "";
+                                    string valueext = Device.vOutput.Count > intVal - 277 ? Device.vOutput[intVal - 277].GetName() : "";
                                     valueNameList[i] = $"OC {intVal - 276} [{valueext}]";
                                 }
                                 else if (316 <= intVal && 327 >= intVal)
                                 {
-                                    string valueext = Device.vControlCommands.Count >= intVal - 316 ? Device.vControlCommands[intVal - 316].GetName() : "";
+                                    string valueext = Device.vControlCommands.Count > intVal - 316 ? Device.vControlCommands[intVal - 316].GetName() : "";
                                     valueNameList[i] = $"SPC {intVal - 315} [{valueext}]";
                                 }
                                 else
@@ -367,22 +367,22 @@ namespace DravaDex.Library
                                 // other tables.
                                 if (44 <= intVal && 63 >= intVal)
                                 {
-                                    string valueext = Device.vEI.Count >= intVal - 44 ? Device.vEI[intVal - 44].GetName() : "";
+                                    string valueext = Device.vEI.Count > intVal - 44 ? Device.vEI[intVal - 44].GetName() : "";
                                     valueNameList[i] = $"EI {intVal - 43} [{valueext}]";
                                 }
                                 else if (64 <= intVal && 75 >= intVal)
                                 {
-                                    string valueext = Device.vPLogic.Count >= intVal - 64 ? Device.vPLogic[intVal - 64].GetName() : "";
+                                    string valueext = Device.vPLogic.Count > intVal - 64 ? Device.vPLogic[intVal - 64].GetName() : "";
                                     valueNameList[i] = $"PL {intVal - 63} [{valueext}]";
                                 }
                                 else if (90 <= intVal && 119 >= intVal)
                                 {
-                                    string valueext = Device.vVI.Count >= intVal - 90 ? Device.vVI[intVal - 90].GetName() : "";
+                                    string valueext = Device.vVI.Count > intVal - 90 ? Device.vVI[intVal - 90].GetName() : "";
                                     valueNameList[i] = $"VI {intVal - 89} [{valueext}]";
                                 }
                                 else if (77 == intVal)
                                 {
-                                    string valueext = Device.vOutput.Count >= 13 ? Device.vOutput[13].GetName() : "";
+                                    string valueext = Device.vOutput.Count > 13 ? Device.vOutput[13].GetName() : "";
                                     valueNameList[i] = $"OC {14} [{valueext}]";
                                 }
                                 else if (17 == intVal)
@@ -417,22 +417,22 @@ namespace DravaDex.Library
                                 // 20" and reads vEI[19].
                                 if (44 <= intVal && 63 >= intVal)
                                 {
-                                    string valueext = Device.vEI.Count >= intVal - 44 ? Device.vEI[intVal - 44].GetName() : "";
+                                    string valueext = Device.vEI.Count > intVal - 44 ? Device.vEI[intVal - 44].GetName() : "";
                                     valueNameList[i] = $"EI {intVal - 43} [{valueext}]";
                                 }
                                 else if (64 <= intVal && 87 >= intVal)
                                 {
-                                    string valueext = Device.vPLogic.Count >= intVal - 64 ? Device.vPLogic[intVal - 64].GetName() : "";
+                                    string valueext = Device.vPLogic.Count > intVal - 64 ? Device.vPLogic[intVal - 64].GetName() : "";
                                     valueNameList[i] = $"PL {intVal - 63} [{valueext}]";
                                 }
                                 else if (122 <= intVal && 151 >= intVal)
                                 {
-                                    string valueext = Device.vVI.Count >= intVal - 122 ? Device.vVI[intVal - 122].GetName() : "";
+                                    string valueext = Device.vVI.Count > intVal - 122 ? Device.vVI[intVal - 122].GetName() : "";
                                     valueNameList[i] = $"VI {intVal - 121} [{valueext}]";
                                 }
                                 else if (89 <= intVal && 109 >= intVal)
                                 {
-                                    string valueext = Device.vOutput.Count >= intVal - 89 ? Device.vOutput[intVal - 89].GetName() : "";
+                                    string valueext = Device.vOutput.Count > intVal - 89 ? Device.vOutput[intVal - 89].GetName() : "";
                                     valueNameList[i] = $"OC {intVal - 88} [{valueext}]";
                                 }
                                 else if (17 == intVal)

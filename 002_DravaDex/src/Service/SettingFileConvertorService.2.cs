@@ -521,12 +521,11 @@ namespace DravaDex.Service
             classSettingGroup.Name = "general";
 
             // Only for FileType "4500": parameter index 218 of the first setting is forced from
-            // ":Active" to ":InActive" so it drops out of the Active filters below. The index is
-            // fixed, so the list must hold at least 219 entries or the indexer throws before the
-            // null checks apply.
+            // ":Active" to ":InActive" so it drops out of the Active filters below. A list with
+            // fewer than 219 entries is left as it is.
             if (Library.Device.FileType == "4500")
             {
-                if (!string.IsNullOrEmpty(groupData.SettingDatas[0]?.ParamDatas[218]?.Value) && groupData.SettingDatas[0].ParamDatas[218].Value.Contains(":Active"))
+                if (!string.IsNullOrEmpty(groupData.SettingDatas[0]?.ParamDatas.ElementAtOrDefault(218)?.Value) && groupData.SettingDatas[0].ParamDatas[218].Value.Contains(":Active"))
                 {
                     groupData.SettingDatas[0].ParamDatas[218].Value = groupData.SettingDatas[0].ParamDatas[218].Value.Replace(":Active", ":InActive");
                 }

@@ -1,0 +1,112 @@
+using DravaDex.Models;
+using DravaDex.Service;
+using Xunit;
+
+namespace SettingsComparator.Tests
+{
+    /// <summary>
+    /// Compares hand-written .lps files through DravaDex, as the app does.
+    /// </summary>
+    public class DravaDexTests
+    {
+        private static string Data(string name) => Path.Combine(AppContext.BaseDirectory, "data", "lps", name);
+
+        private static DeviceDataDifference Compare(string file1, string file2) =>
+            new FileMatchService().FileCompare(Data(file1), Data(file2))!;
+
+        /// <summary>
+        /// Every row of the result as "group/setting/.../row | Value1 | Value2", with its IsDifference.
+        /// </summary>
+        private static List<(string Row, bool IsDifference)> Rows(DeviceDataDifference result)
+        {
+            var rows = new List<(string, bool)>();
+            void Walk(string path, SettingDataDifference setting)
+            {
+                foreach (var p in setting.ParamDatas)
+                {
+                    rows.Add(($"{path}/{setting.Name}/{p.Name} | {p.Value1} | {p.Value2}", p.IsDifference));
+                }
+                if (setting is SettingInfoDataDifference info)
+                {
+                    foreach (var child in info.SettingInfoDatas)
+                    {
+                        Walk($"{path}/{setting.Name}", child);
+                    }
+                }
+            }
+            foreach (var group in result.GroupDatas)
+            {
+                foreach (var setting in group.SettingDatas)
+                {
+                    Walk(group.Name, setting);
+                }
+            }
+            return rows;
+        }
+
+        private static List<string> Differences(DeviceDataDifference result) =>
+            Rows(result).Where(r => r.IsDifference).Select(r => r.Row).ToList();
+
+        [Fact]
+        public void FileCompare_ReportsTheDifferencesOfTwoLpsFiles()
+        {
+            var result = Compare("a.lps", "b.lps");
+
+            Assert.Equal(10, result.GroupDatas.Count);
+            Assert.Equal(new[]
+            {
+                "Identification/Relay/Setting Name | Feeder A | Feeder B",
+                "System Parameters/general/Base MVA  | 100.00 | 120.00",
+                "Setting Group 2/Line Parameters/Positive Sequence Impedance (Z1) | 5.00 ohm | 6.00 ohm",
+                "Setting Group 3/Output Matrix/46BC Trip | Output Contacts Active:1 | Output Contacts Active:1, 3",
+                "Setting Group 8/Protection Functions/68/Power Swing Block/Trip: Out of Step Swing Timer | 0.50 s | 0.75 s",
+            }, Differences(result));
+            // 68 is OFF in both files, so its output reads "Disabled" whatever the contacts are.
+            Assert.Contains(("Setting Group 1/Output Matrix/68 Power Swing Block/Trip | Disabled | Disabled", false), Rows(result));
+        }
+
+        /// <summary>
+        /// S3: a [D50G51G] section was dropped, because its name was set from one list and
+        /// routed by another.
+        /// </summary>
+        [Fact]
+        public void FileCompare_ReadsTheD50G51GSection()
+        {
+            var result = Compare("d50g51g_a.lps", "d50g51g_b.lps");
+
+            var difference = Assert.Single(Differences(result));
+            Assert.StartsWith("Setting Group 1/Protection Functions/50G/51G/", difference);
+            Assert.EndsWith(" | Enabled | Disabled", difference);
+        }
+
+        /// <summary>
+        /// S4: with IO_MODEL=4 (8 external inputs) the ProLogic input code 52 ("EI 9") indexed
+        /// past the list and emptied the whole file.
+        /// </summary>
+        [Fact]
+        public void FileCompare_DecodesAProLogicInputJustPastTheList()
+        {
+            var result = Compare("prologic_a.lps", "prologic_b.lps");
+
+            Assert.Equal(new[]
+            {
+                "Setting Group 1/ProLogic/PL 1/Input A | EI 8 [External Input 8] | EI 9 []",
+            }, Differences(result));
+        }
+
+        /// <summary>
+        /// S5: a 4500 class map with fewer than 219 points threw on the fixed index 218 and
+        /// emptied the whole file.
+        /// </summary>
+        [Fact]
+        public void FileCompare_ReadsAShort4500ClassMap()
+        {
+            var result = Compare("class_a.lps", "class_b.lps");
+
+            Assert.Equal(new[]
+            {
+                "Class Data/general/Analog Inputs:2 | NA | V1a Angle|Class 1:Active|Deadband:0.5|Scale:0.1",
+            }, Differences(result));
+        }
+    }
+}
