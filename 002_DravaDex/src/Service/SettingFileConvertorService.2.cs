@@ -101,8 +101,8 @@ namespace DravaDex.Service
                 {
                     foreach (var data in outputMatrix.ParamDatas)
                     {
-                        string settingName = null;
-                        string enableName = null;
+                        string? settingName = null;
+                        string? enableName = null;
                         string offValue = "Disabled";
                         switch (data.Name)
                         {
