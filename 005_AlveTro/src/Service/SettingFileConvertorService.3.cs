@@ -51,8 +51,8 @@ namespace AlveTro.Service
                 for (int i = 0; i < paramDatas.Count; i++)
                 {
                     List<string> paramValues = paramDatas[i].Value.SplitParamValue();
-                    // A value that does not split returns null and stays as copied, so every group
-                    // keeps the whole original text.
+                    // A value that does not split gives one part, so the other groups keep the
+                    // whole original text as copied.
                     if (paramValues != null)
                     {
                         for (int k = 0; k < paramValues.Count; k++)
@@ -370,7 +370,7 @@ namespace AlveTro.Service
                 // For file type 4500, entry 218 of the first setting is forced to ":InActive"
                 // before the DNP map pass and the filters below, so it never reaches the point
                 // list.
-                if (!string.IsNullOrEmpty(groupData.SettingDatas[0] ?.ParamDatas[218] ?.Value) && groupData.SettingDatas[0].ParamDatas[218].Value.Contains(":Active"))
+                if (!string.IsNullOrEmpty(groupData.SettingDatas[0] ?.ParamDatas.ElementAtOrDefault(218) ?.Value) && groupData.SettingDatas[0].ParamDatas[218].Value.Contains(":Active"))
                 {
                     groupData.SettingDatas[0].ParamDatas[218].Value = groupData.SettingDatas[0].ParamDatas[218].Value.Replace(":Active", ":InActive");
                 }
