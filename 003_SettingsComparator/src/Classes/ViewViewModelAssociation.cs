@@ -8,7 +8,7 @@ namespace SettingsComparator.Classes
     public class ViewViewModelAssociation : IViewViewModelAssociation
     {
         private const string ImportFilter =
-            "Setting Files (*.tls;*.lps;*.tps;*.sps;*.xml)|*.tls;*.lps;*.tps;*.sps;*.xml";
+            "Setting Files (*.tls;*.lps;*.tps;*.sps)|*.tls;*.lps;*.tps;*.sps";
 
         // The order is read back through FilterIndex: 1 CSV, 2 XLSX, 3 HTML, 4 PDF, 5 XML.
         private const string ExportFilter =

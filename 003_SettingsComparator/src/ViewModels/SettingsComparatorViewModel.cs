@@ -449,10 +449,10 @@ namespace SettingsComparator.ViewModels
                 {
                     if (commandParam is TextBox textBox)
                     {
-                        // Any parsed number not above NumberOfPages is applied. Other text puts
+                        // Only a number from 1 to NumberOfPages is applied; anything else puts
                         // the current page back into the box.
                         var result = int.TryParse(textBox.Text, out int currentPage);
-                        if (result && currentPage <= NumberOfPages)
+                        if (result && currentPage <= NumberOfPages && currentPage >= 1)
                         {
                             CurrentPage = currentPage;
                         }
