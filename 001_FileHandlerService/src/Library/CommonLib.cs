@@ -44,7 +44,7 @@ namespace FileHandlerService.Library
             }
             binary = Convert.ToString(_val) + binary;
 
-            if (binary.Length < 15)
+            if (binary.Length < 16)
             {
                 for (int i = (15 - binary.Length); i >= 0; i--)
                 {
