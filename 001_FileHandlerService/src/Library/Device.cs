@@ -17,7 +17,7 @@ namespace FileHandlerService.Library
         #region "Fields"
         /// <summary>
         /// Stays false until the first padding pass in the parameterless UpdateListData has run.
-        /// After that, later calls on this instance return without padding.
+        /// After that, later calls return without padding until ParseModel clears it again.
         /// </summary>
         public bool flag_updateList;
         private static string _SerialNo = string.Empty;
@@ -159,8 +159,9 @@ namespace FileHandlerService.Library
             string key = string.Empty, groupKey = string.Empty;
 
             string object_name = string.Empty;
-            // The per-kind lists are replaced here so that slots from an earlier parse are not
-            // reused. vOutput is not part of this reset.
+            // The groups and per-kind lists are replaced here so that sections and slots from an
+            // earlier parse are not reused. vOutput is not part of this reset.
+            vGroups = new Dictionary<string, SettingGroup>();
             vAnalogInputs = new List<ISettingObject>();
             vSummations = new List<ISettingObject>();
             vSequence = new List<ISettingObject>();
@@ -176,10 +177,12 @@ namespace FileHandlerService.Library
             // The channel counts must be back at their defaults before any section is read,
             // because padding uses them.
             SetChannelsInfo();
+            flag_updateList = false;
 
             SerialNo = "";
             FileType = "";
             string currentFile = "";
+            StreamReader sr = null;
             try
             {
                 // This check happens before the StreamReader is opened, so a missing path fails
@@ -191,7 +194,7 @@ namespace FileHandlerService.Library
                 this.sFile = file_path;
                 this.sFileName = Path.GetFileName(file_path);
                 currentFile = Path.GetFileName(file_path);
-                StreamReader sr = new StreamReader(file_path);
+                sr = new StreamReader(file_path);
 
                 String sLine = sr.ReadLine();
                 // This placeholder only receives key/value lines that appear before the first
@@ -536,6 +539,10 @@ namespace FileHandlerService.Library
                 Console.Write($"{ex.Message} {ex.InnerException} {ex.StackTrace}");
                 throw;
             }
+            finally
+            {
+                sr?.Dispose();
+            }
             return true;
         }
         /// <summary>
@@ -662,7 +669,7 @@ namespace FileHandlerService.Library
             }
         }
         /// <summary>
-        /// Pads every per-kind list to its channelsInfo count. This happens once per instance:
+        /// Pads every per-kind list to its channelsInfo count. This happens once per parse:
         /// after the first pass the flag blocks any repeat, so counts changed afterwards are not
         /// applied.
         /// </summary>
