@@ -77,9 +77,7 @@ namespace FileHandlerService.Library
                             long result = 0;
                             if (long.TryParse(val, out result))
                             {
-                                // Convert.ToInt32 throws on values that parse as long but exceed
-                                // the int range.
-                                val = CommonLib.ConvertDecimalToBinary(Convert.ToInt32(val));
+                                val = CommonLib.ConvertDecimalToBinary(result);
                                 // Reversed so that index 0 holds the least significant bit,
                                 // matching the point order used when writing XML.
                                 List<int> bd = val.Reverse().Select(c => c == '1' ? 1 : 0).ToList();
@@ -95,7 +93,7 @@ namespace FileHandlerService.Library
                     }
                     else if (t.StartsWith("EXT_DELAY"))
                     {
-                        val = t;
+                        base.ParseKVP(kvp);
                     }
                     else
                     {
