@@ -29,27 +29,27 @@ namespace FileHandlerService.Library
                 kvp = key + "=" + data;
                 Invalid = false;
             } else if (key == "EI_CHATTER_WINDOW") {
-                // Convert.ToDecimal throws on empty or non-numeric data.
-                EI_CHATTER_WINDOW = Convert.ToDecimal(data);
+                // Convert.ToDecimal throws on non-numeric data; empty data is taken as zero.
+                EI_CHATTER_WINDOW = data == "" ? 0m : Convert.ToDecimal(data);
                 // Counts are divided by 120 and then by 4: 480 gives 1 Sec.
                 EI_CHATTER_WINDOW = Math.Round(EI_CHATTER_WINDOW/120/4, 3);
                 kvp = key + "=" + EI_CHATTER_WINDOW.ToString() + " Sec";
                 Invalid = false;
             } else if (key == "EI_CHATTER_TIME") {
-                var count = Convert.ToDecimal(data);
+                var count = data == "" ? 0m : Convert.ToDecimal(data);
                 // Uses the stored window, so EI_CHATTER_WINDOW must precede this key or the time
                 // comes out 0.
                 var time = Math.Round(EI_CHATTER_WINDOW * count, 3);
                 kvp = key + "=" + time.ToString() + " Sec";
                 Invalid = false;
             } else if (key == "DET_CHATTER_WINDOW") {
-                DET_CHATTER_WINDOW = Convert.ToDecimal(data);
+                DET_CHATTER_WINDOW = data == "" ? 0m : Convert.ToDecimal(data);
                 // Unlike the EI window, there is no division by 4 here: 120 gives 1 Sec.
                 DET_CHATTER_WINDOW = Math.Round(DET_CHATTER_WINDOW / 120, 3);
                 kvp = key + "=" + DET_CHATTER_WINDOW.ToString() + " Sec";
                 Invalid = false;
             } else if (key == "DET_CHATTER_TIME") {
-                var count = Convert.ToDecimal(data);
+                var count = data == "" ? 0m : Convert.ToDecimal(data);
                 var time = Math.Round(DET_CHATTER_WINDOW * count, 3);
                 kvp = key + "=" + time.ToString() + " Sec";
                 Invalid = false;
