@@ -100,7 +100,7 @@ namespace FileHandlerService.Library
                         {
                             // The number is turned into a list with the least significant bit
                             // first, so index i holds bit i; 6 gives [0,1,1].
-                            List<int> li = Convert.ToInt32(value).ConvertDecimalToBinary().Reverse().Select(c => c == '1' ? 1 : 0).ToList();
+                            List<int> li = CommonLib.ConvertDecimalToBinary(newValue).Reverse().Select(c => c == '1' ? 1 : 0).ToList();
                             newDetector.bsFlags = li;
                         }
                         else
@@ -312,7 +312,7 @@ namespace FileHandlerService.Library
                         long newValue = 0;
                         if (long.TryParse(value, out newValue))
                         {
-                            List<int> li = Convert.ToInt32(value).ConvertDecimalToBinary().Reverse().Select(c => c == '1' ? 1 : 0).ToList();
+                            List<int> li = CommonLib.ConvertDecimalToBinary(newValue).Reverse().Select(c => c == '1' ? 1 : 0).ToList();
                             newDetector2.bsFlags = li;
                         }
                         else
