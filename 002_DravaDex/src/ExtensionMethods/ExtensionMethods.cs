@@ -41,6 +41,10 @@ namespace DravaDex.ExtensionMethods
                     // empty item.
                     valueList = value.Split(';').ToList();
                 }
+                else
+                {
+                    valueList.Add(value);
+                }
             }
             return valueList;
         }
