@@ -43,14 +43,14 @@ namespace DravaDex.Library
                 // This overwrites the caller's seq; names not in paramList fall back to 1.
                 seq = paramList.ContainsKey(paramName) ? paramList[paramName] : 1;
                 // Names absent from sequenceList, such as IA3 on a non-4000 file, get position 1
-                // and would rename the first input, except those starting with "I0".
+                // for the slot check but never rename an input.
                 int displaySeq = sequenceList.ContainsKey(paramName) ? sequenceList[paramName] : 1;
                 if (Device.vAnalogInputs.Count >= displaySeq)
                 {
                     base.ParseKVP(kvp, seq);
                     // Names starting with "I0" (I01, I02) are parsed but never rename an analog
                     // input.
-                    if (!paramName.StartsWith("I0"))
+                    if (!paramName.StartsWith("I0") && sequenceList.ContainsKey(paramName))
                     {
                         Device.vAnalogInputs[displaySeq - 1].SetName(paramValue);
                     }
