@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using DravaDex.ExtensionMethods;
 using System.Xml;
 
@@ -146,11 +147,11 @@ namespace DravaDex.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         // Example: "3.456" becomes "3.46 ohm". The "0.00" format keeps trailing
-                        // zeros, so "3" becomes "3.00 ohm". The parse uses the current culture, so
-                        // the decimal separator depends on the machine.
+                        // zeros, so "3" becomes "3.00 ohm". The parse uses the invariant culture, so
+                        // the decimal separator is always a point.
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
                     }
@@ -169,7 +170,7 @@ namespace DravaDex.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
@@ -189,7 +190,7 @@ namespace DravaDex.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
@@ -209,7 +210,7 @@ namespace DravaDex.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
@@ -229,7 +230,7 @@ namespace DravaDex.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " deg";
@@ -249,7 +250,7 @@ namespace DravaDex.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " s";
@@ -269,7 +270,7 @@ namespace DravaDex.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " A";
@@ -289,7 +290,7 @@ namespace DravaDex.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " A";
