@@ -1,6 +1,7 @@
 using DravaDex.ExtensionMethods;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -216,7 +217,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -235,7 +236,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -254,7 +255,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -317,7 +318,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -336,7 +337,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -355,7 +356,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -374,7 +375,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -393,7 +394,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -412,7 +413,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -437,7 +438,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -456,7 +457,7 @@ namespace DravaDex.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
