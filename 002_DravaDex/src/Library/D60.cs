@@ -125,11 +125,11 @@ namespace DravaDex.Library
                     }
                     else
                     {
-                        // Rounded to one decimal with banker's rounding, which keeps far less
-                        // precision than the stated 0.05 step. Example: 0.05 shows as "0.0 A" and
-                        // 0.15 as "0.2 A".
-                        test = (float)Math.Round(test, 1);
-                        valueList[i] = test.ToString("0.0") + " A";
+                        // Rounded to two decimals with banker's rounding, which keeps the 0.05
+                        // minimum of the stated 0.05-50 range. Example: 0.05 shows as "0.05 A" and
+                        // 0.15 as "0.15 A".
+                        test = (float)Math.Round(test, 2);
+                        valueList[i] = test.ToString("0.00") + " A";
                     }
                 }
                 string newvalue = valueList.JoinParamValues();
@@ -149,8 +149,8 @@ namespace DravaDex.Library
                     }
                     else
                     {
-                        test = (float)Math.Round(test, 1);
-                        valueList[i] = test.ToString("0.0") + " A";
+                        test = (float)Math.Round(test, 2);
+                        valueList[i] = test.ToString("0.00") + " A";
                     }
                 }
                 string newvalue = valueList.JoinParamValues();
@@ -225,7 +225,7 @@ namespace DravaDex.Library
                     }
                     else
                     {
-                        // Kept to 2 decimals, unlike the block currents above which are kept to 1.
+                        // Kept to 2 decimals, like the block currents above.
                         // Example: 0.125 becomes "0.12 A" because midpoints round to the even
                         // digit.
                         test = (float)Math.Round(test, 2);
