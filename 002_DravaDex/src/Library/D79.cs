@@ -292,7 +292,7 @@ namespace DravaDex.Library
                                 }
                                 else
                                 {
-                                    vals[i] = $"PL {Device.vPLogic.Count} [{ Device.vPLogic[Device.vPLogic.Count - 1].GetName()}]";
+                                    vals[i] = "Disabled";
                                 }
                             }
                             else if (val >= 49 && val <= 78)
@@ -304,7 +304,7 @@ namespace DravaDex.Library
                                 }
                                 else
                                 {
-                                    vals[i] = $"VI {Device.vVI.Count} [{Device.vVI[Device.vVI.Count - 1].GetName()}]";
+                                    vals[i] = "Disabled";
 
                                 }
                             }
@@ -337,7 +337,7 @@ namespace DravaDex.Library
                                 }
                                 else
                                 {
-                                    vals[i] = $"PL {Device.vPLogic.Count} [{ Device.vPLogic[Device.vPLogic.Count - 1].GetName()}]";
+                                    vals[i] = "Disabled";
                                 }
                             }
                             else if (val >= 45 && val <= 74)
@@ -349,7 +349,7 @@ namespace DravaDex.Library
                                 }
                                 else
                                 {
-                                    vals[i] = $"VI {Device.vVI.Count} [{Device.vVI[Device.vVI.Count - 1].GetName()}]";
+                                    vals[i] = "Disabled";
 
                                 }
                             }
