@@ -33,7 +33,7 @@ namespace DravaDex.Library
         {
             string[] arr = kvp.Split('=');
             string name = arr[0].Trim();
-            string value = arr[1].Trim();
+            string value = arr.Length > 1 ? arr[1].Trim() : string.Empty;
             // Names in the no-display list are dropped before they reach the base parser.
             if (paramNoDisplayList.ContainsKey(name))
                 return;
