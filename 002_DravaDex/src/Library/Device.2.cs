@@ -14,7 +14,7 @@ namespace DravaDex.Library
             {
                 var cSettings = vGroups.ContainsKey(SettingInfoGroupName) ? vGroups[SettingInfoGroupName] : null;
 
-                var f21PSetting = cSettings.vSettingObject.Where(x => x.GetName() == "21P").FirstOrDefault() as SettingObject;
+                var f21PSetting = cSettings?.vSettingObject.Where(x => x.GetName() == "21P").FirstOrDefault() as SettingObject;
 
                 if (f21PSetting != null)
                 {
@@ -38,7 +38,7 @@ namespace DravaDex.Library
                 R = new ParamInfo();
                 X = new ParamInfo();
 
-                var f21NSetting = cSettings.vSettingObject.Where(x => x.GetName() == "21N").FirstOrDefault() as SettingObject;
+                var f21NSetting = cSettings?.vSettingObject.Where(x => x.GetName() == "21N").FirstOrDefault() as SettingObject;
 
                 if (f21NSetting != null)
                 {
@@ -63,7 +63,7 @@ namespace DravaDex.Library
             {
                 var cSettings = vGroups.ContainsKey(SettingInfoGroupName) ? vGroups[SettingInfoGroupName] : null;
 
-                var cPrologicSettings = cSettings.vSettingObject.Where(x => x.GetName().StartsWith("PL")).ToList();
+                var cPrologicSettings = cSettings?.vSettingObject.Where(x => x.GetName().StartsWith("PL")).ToList();
 
                 if (cPrologicSettings != null)
                 {
@@ -100,7 +100,10 @@ namespace DravaDex.Library
                 // the name suffix.
                 unit = (((systemparameters.vSettingObject.FirstOrDefault() as SettingObject).cProperties.Where(x => x.Name.EndsWith("_DISTANCE_UNITS")).FirstOrDefault()));
 
-                length = ((cSettings.vSettingObject.Where(x => x.GetName() == "Line Parameters").FirstOrDefault() as SettingObject).cProperties.Where(x => x.Name =="LENGTH").FirstOrDefault());
+                length = ((cSettings?.vSettingObject.Where(x => x.GetName() == "Line Parameters").FirstOrDefault() as SettingObject)?.cProperties.Where(x => x.Name =="LENGTH").FirstOrDefault());
+
+                if (unit == null || length == null)
+                    return;
 
                 if (unit.Value == "miles")
                 {
