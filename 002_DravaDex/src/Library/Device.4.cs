@@ -96,10 +96,13 @@ namespace DravaDex.Library {
             #endregion
 
             #region Only run when Setting_Info_Group_1 section exists
-            if (tmpSettingGroupForSettingInfoGroup != null) {
+            if (tmpSettingGroupForSettingInfoGroup != null && tmpSettingGroupForSystemParameters != null) {
                 SettingObject tmpSysParaSettingObj = (SettingObject)tmpSettingGroupForSystemParameters.vSettingObject.FirstOrDefault();
                 tmpPropForSeq = tmpSysParaSettingObj.cProperties.Where(x => x.Name.EndsWith("_DISTANCE_UNITS")).FirstOrDefault();
                 SettingObject tmpSettingObjForLine = (SettingObject)tmpSettingGroupForSettingInfoGroup.vSettingObject.Where(x => x.GetName() == "Line Parameters").FirstOrDefault();
+                if (tmpSettingObjForLine == null) {
+                    return;
+                }
                 tmpProp = tmpSettingObjForLine.cProperties.Where(x => x.Name == "VOLTAGE").FirstOrDefault();
 
                 #region Copy from Line, modify and assign to System Parameters
@@ -110,8 +113,11 @@ namespace DravaDex.Library {
                 // "VOLTAGE" becomes "BRISAREN_VOLTAGE".
                 tmpPropClone.Name = "BRISAREN_" + tmpPropClone.Name;
                 // The voltage copy sits just before the distance-units setting. For example, if
-                // that setting is at Sequence 12, the copy gets 11.
-                tmpPropClone.Sequence = tmpPropForSeq.Sequence - 1;
+                // that setting is at Sequence 12, the copy gets 11. Without that setting the copy
+                // keeps its Line sequence.
+                if (tmpPropForSeq != null) {
+                    tmpPropClone.Sequence = tmpPropForSeq.Sequence - 1;
+                }
                 tmpSysParaSettingObj.cProperties.Add(tmpPropClone);
 
                 // Add settigns from Line (Voltage and PT Ratio) to System Parameters
@@ -188,8 +194,11 @@ namespace DravaDex.Library {
                     tmpProp = tmpSettingObjForLine.cProperties.Where(x => x.Name == "AUX_CT_INPUT_ENAB").FirstOrDefault();
                     tmpPropClone = tmpProp.DeepCopy();
                     // The aux CT enable is placed directly after the distance-units setting. For
-                    // example, if that setting is at 12, this one gets 13.
-                    tmpPropClone.Sequence = tmpPropForSeq.Sequence + 1;
+                    // example, if that setting is at 12, this one gets 13. Without that setting it
+                    // keeps its Line sequence.
+                    if (tmpPropForSeq != null) {
+                        tmpPropClone.Sequence = tmpPropForSeq.Sequence + 1;
+                    }
                     tmpPropClone.Name = "BRISAREN_" + tmpPropClone.Name;
                     tmpSysParaSettingObj.cProperties.Add(tmpPropClone);
                     tmpSettingObjForLine.cProperties.Remove(tmpProp);
@@ -251,7 +260,9 @@ namespace DravaDex.Library {
                     #endregion
                 }
 
-                RearrangeSchemeSequence(tmpSettingObjectForScheme);
+                if (tmpSettingObjectForScheme != null) {
+                    RearrangeSchemeSequence(tmpSettingObjectForScheme);
+                }
             }
             #endregion
         }
@@ -332,7 +343,7 @@ namespace DravaDex.Library {
                 SettingObject tmpSettingObjectForBreakerStatus = (SettingObject)tmpSettingGroupForSettingInfoGroup.vSettingObject.Where(x => x.GetName() == "Breaker Status").FirstOrDefault();
                 SettingObject tmpSettingObjectFor79 = (SettingObject)tmpSettingGroupForSettingInfoGroup.vSettingObject.Where(x => x.GetName() == "79").FirstOrDefault();
 
-                if (tmpSettingObjectForBreakerStatus != null) {
+                if (tmpSettingObjectForBreakerStatus != null && tmpSettingObjectFor79 != null) {
                     #region Copy properties from 'Breaker Status' and add to '79'
                     // Everything except the main and aux breaker status inputs and the MAINBKR and
                     // AUXBKR items moves to 79. The same filter is repeated below for removal, so
@@ -371,7 +382,9 @@ namespace DravaDex.Library {
 
                 // This runs only after the Breaker Status items are in 79, so the final numbering
                 // covers them too.
-                Rearrange79Sequence(tmpSettingObjectFor79);
+                if (tmpSettingObjectFor79 != null) {
+                    Rearrange79Sequence(tmpSettingObjectFor79);
+                }
             }
             #endregion
         }
