@@ -142,13 +142,13 @@ namespace DravaDex.Library
                     ParamInfo line51N87NHVCT = new ParamInfo
                     {
                         Name = "INPUT5A",
-                        Value = lineBBns50HVTR.Value,
+                        Value = lineBBns50HVTR?.Value,
                         Sequence = lastSequence + 1
                     };
                     ParamInfo line51N87NLVCT = new ParamInfo
                     {
                         Name = "INPUT5B",
-                        Value = lineBBns50LVTR.Value,
+                        Value = lineBBns50LVTR?.Value,
                         Sequence = lastSequence + 2
                     };
                     systemParamSettingObj.cProperties.Add(line51N87NHVCT);
@@ -158,13 +158,13 @@ namespace DravaDex.Library
                         ParamInfo line51N87NTVCT = new ParamInfo
                         {
                             Name = "INPUT5C",
-                            Value = lineBBns50TVTR.Value,
+                            Value = lineBBns50TVTR?.Value,
                             Sequence = lastSequence + 3
                         };
                         systemParamSettingObj.cProperties.Add(line51N87NTVCT);
                     }
                 }
-                else if (iNPUT587NAUTO?.Value == "1" && line51N != null)
+                else if (iNPUT587NAUTO?.Value == "1" && line51N != null && settingObjSetting87N != null)
                 {
                     systemParamSettingObj.cProperties.Where(x => x.Name.EndsWith("INPUT5")).FirstOrDefault().Name = "WND_INPUT5";
                     systemParamSettingObj.cProperties.Where(x => x.Name.EndsWith("INPUT5")).FirstOrDefault().Value = "87N Auto";
@@ -172,7 +172,7 @@ namespace DravaDex.Library
                     ParamInfo line51N87NHVCT = new ParamInfo
                     {
                         Name = "INPUT5A",
-                        Value = lineBBns50HVTR.Value,
+                        Value = lineBBns50HVTR?.Value,
                         Sequence = lastSequence + 1
                     };
                     systemParamSettingObj.cProperties.Add(line51N87NHVCT);
@@ -250,7 +250,7 @@ namespace DravaDex.Library
                     if (settingsInfoGroup1 != null)
                     {
                         SettingObject lineParameters = settingsInfoGroup1.vSettingObject.Where(x => x.GetName() == "Line Parameters").FirstOrDefault() as SettingObject;
-                        if (lineParameters != null)
+                        if (lineParameters != null && lineParameters.cProperties.Any(x => x.Name == "INPUT_TYPE"))
                         {
                             input5051 = lineParameters.cProperties.Where(x => x.Name == "INPUT_TYPE").FirstOrDefault();
                             SettingObject systemParamsRelay = systemParamsGroup?.vSettingObject?.FirstOrDefault() as SettingObject;
@@ -348,7 +348,7 @@ namespace DravaDex.Library
                 {
                     SettingObject lineParameters = settingsInfoGroup1.vSettingObject.Where(x => x.GetName() == "50G/51G").FirstOrDefault() as SettingObject;
                     SettingObject lineParameters2 = settingsInfoGroup1.vSettingObject.Where(x => x.GetName() == "87N").FirstOrDefault() as SettingObject;
-                    if (lineParameters2 != null)
+                    if (lineParameters != null && lineParameters2 != null)
                     {
                         var HVTR = lineParameters2.cProperties.Where(x => x.Name.EndsWith("HV_NEU_CTRATIO")).FirstOrDefault();
                         if (HVTR != null)
@@ -409,7 +409,7 @@ namespace DravaDex.Library
                 {
                     SettingObject lineParameters = settingsInfoGroup1.vSettingObject.Where(x => x.GetName() == "50G/51G").FirstOrDefault() as SettingObject;
                     SettingObject lineParameters2 = settingsInfoGroup1.vSettingObject.Where(x => x.GetName() == "87N").FirstOrDefault() as SettingObject;
-                    if (lineParameters2 != null)
+                    if (lineParameters != null && lineParameters2 != null)
                     {
                         var HVTR = lineParameters2.cProperties.Where(x => x.Name.EndsWith("HV_NEU_CTRATIO")).FirstOrDefault();
                         if (HVTR != null)
