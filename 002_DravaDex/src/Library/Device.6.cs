@@ -28,19 +28,22 @@ namespace DravaDex.Library
                     // and 408. The load-impedance copy below runs for every file type.
                     if (Device.FileType == "4500" || (Device.FileType == "4000" && (Device.FileVersion == "407" || Device.FileVersion == "408")))
                     {
-                        newParameter = so21P.cProperties.Where(x => x.Name.EndsWith("D21TILT_21N_ANGLE")).FirstOrDefault().DeepCopy();
+                        newParameter = so21P.cProperties.Where(x => x.Name.EndsWith("D21TILT_21N_ANGLE")).FirstOrDefault()?.DeepCopy();
 
                         // The copied tilt angle gets the next free Sequence in 21N, one past its
-                        // current count. If 21N is missing, or 21P has no D21TILT_21N_ANGLE entry,
-                        // this dereferences null.
-                        newParameter.Sequence = so21N.cProperties.Count + 1;
-                        so21N.cProperties.Add(newParameter);
+                        // current count. It is skipped if 21N is missing, or 21P has no
+                        // D21TILT_21N_ANGLE entry.
+                        if (newParameter != null && so21N != null)
+                        {
+                            newParameter.Sequence = so21N.cProperties.Count + 1;
+                            so21N.cProperties.Add(newParameter);
+                        }
                     }
 
                     // The load-impedance copies get fixed Sequences starting at 100 (100, 101,
                     // ...), so they sort after the regular 21N entries whatever their count.
                     var i = 100;
-                    foreach (var parameter in so21P.cProperties.Where(x => x.Name.EndsWith("D21LOADIMP_RESISTANCE") || x.Name.EndsWith("D21LOADIMP_REACTANCE")))
+                    foreach (var parameter in so21P.cProperties.Where(x => so21N != null && (x.Name.EndsWith("D21LOADIMP_RESISTANCE") || x.Name.EndsWith("D21LOADIMP_REACTANCE"))))
                     {
                         newParameter = parameter.DeepCopy();
                         newParameter.Sequence = i;
@@ -104,14 +107,14 @@ namespace DravaDex.Library
                             if (so87N != null)
                             {
                                 ParamInfo infoParameter1 = so87N.cProperties.Where(x => x.Name == "D87NHV_S2").FirstOrDefault();
-                                if (infoParameter1 != null)
+                                if (infoParameter1 != null && newParameter1 != null)
                                 {
                                     newParameter1.Sequence = infoParameter1.Sequence + 1;
                                     so87N.cProperties.Add(newParameter1);
                                 }
 
                                 ParamInfo infoParameter2 = so87N.cProperties.Where(x => x.Name == "D87NLV_S2").FirstOrDefault();
-                                if (infoParameter2 != null)
+                                if (infoParameter2 != null && newParameter2 != null)
                                 {
                                     newParameter2.Sequence = infoParameter2.Sequence + 1;
                                     so87N.cProperties.Add(newParameter2);
