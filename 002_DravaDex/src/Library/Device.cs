@@ -120,6 +120,7 @@ namespace DravaDex.Library
             SetChannelsInfo();
             SerialNo = "";
             FileType = "";
+            StreamReader sr = null;
 
             try
             {
@@ -130,7 +131,7 @@ namespace DravaDex.Library
                 string dir = Path.GetFileName(file_path);
                 String sHandler = Path.GetFileName(file_path);
 
-                StreamReader sr = new StreamReader(file_path);
+                sr = new StreamReader(file_path);
                 string line = sr.ReadLine();
                 // Key lines that appear before the first bracketed header are parsed into this
                 // throwaway object and never stored.
@@ -1264,6 +1265,10 @@ namespace DravaDex.Library
                 Console.Write($"{ex.Message} {ex.InnerException} {ex.StackTrace}");
                 throw;
 
+            }
+            finally
+            {
+                sr?.Dispose();
             }
             return true;
         }
