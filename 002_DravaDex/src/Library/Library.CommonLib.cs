@@ -154,7 +154,7 @@ namespace DravaDex.Library
             string str = value.ToString();
 
             // Remove trailing zeros of the fractional part only
-            if (str.Contains("."))
+            if (str.Contains(".") && !str.Contains("E") && !str.Contains("e"))
             {
                 // Trimming happens only after a '.' is found, so integer zeros such as those in
                 // "100" are kept.
