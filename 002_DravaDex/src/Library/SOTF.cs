@@ -216,9 +216,9 @@ namespace DravaDex.Library
 
                         if (node_count == 24)
                         {
-                            // Any number up to the EI count is named as an EI. Only larger numbers
+                            // Any number from 1 up to the EI count is named as an EI. Only larger numbers
                             // go on to the PL and VI ranges.
-                            if (Device.vEI.Count > k - 1)
+                            if (k >= 1 && Device.vEI.Count > k - 1)
                                 valueList[i] = $"EI {valueList[i]} [{Device.vEI[k - 1].GetName()}]";
                             else if ((int.Parse(valueList[i]) >= 25) && (int.Parse(valueList[i]) < 49))  //PL
                             {
@@ -234,7 +234,7 @@ namespace DravaDex.Library
                         }
                         else if (node_count == 16)
                         {
-                            if (Device.vEI.Count > k - 1)
+                            if (k >= 1 && Device.vEI.Count > k - 1)
                                 valueList[i] = $"EI {valueList[i]} [{Device.vEI[k - 1].GetName()}]";
                             else if ((int.Parse(valueList[i]) >= 17) && (int.Parse(valueList[i]) < 41))  //PL
                             {
@@ -250,7 +250,7 @@ namespace DravaDex.Library
                         }
                         else if (node_count == 8)
                         {
-                            if (Device.vEI.Count > k - 1)
+                            if (k >= 1 && Device.vEI.Count > k - 1)
                                 valueList[i] = $"EI {valueList[i]} [{Device.vEI[k - 1].GetName()}]";
                             else
                                 if ((int.Parse(valueList[i]) >= 9) && (int.Parse(valueList[i]) < 33))  //PL
