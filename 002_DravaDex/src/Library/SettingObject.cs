@@ -77,9 +77,12 @@ namespace DravaDex.Library
                         // marks the whole object.
                         Invalid = true;
                     }
-                    voltage = (float)Math.Round((double)voltage, 2); 
-                    // For example, 138 gives "138.00 kV Pri".
-                    val = $"{voltage.ToString("0.00")} kV Pri";
+                    else
+                    {
+                        voltage = (float)Math.Round((double)voltage, 2); 
+                        // For example, 138 gives "138.00 kV Pri".
+                        val = $"{voltage.ToString("0.00")} kV Pri";
+                    }
                     kvp = param + "=" + val;
                     break;
 
