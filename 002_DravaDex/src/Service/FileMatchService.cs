@@ -66,7 +66,7 @@ public class FileMatchService : IFileMatchService
                 fileType1 = SettingFileConvertorService.fileType;
                 if (data1 == null || data1.GroupDatas?.Count <= 0)
                 {
-                    settingFileConvertor.ConvertIniToObject(filePath1);
+                    data1 = settingFileConvertor.ConvertIniToObject(filePath1);
                 }
             }
             if (filePath2.Contains(".lps"))
@@ -75,7 +75,7 @@ public class FileMatchService : IFileMatchService
                 fileType2 = SettingFileConvertorService.fileType;
                 if (data2 == null || data2.GroupDatas?.Count <= 0)
                 {
-                    settingFileConvertor.ConvertIniToObject(filePath2);
+                    data2 = settingFileConvertor.ConvertIniToObject(filePath2);
                 }
             }
 
@@ -86,7 +86,7 @@ public class FileMatchService : IFileMatchService
                 return result;
             }
 
-            if (data1.GroupDatas != null && data2.GroupDatas != null)
+            if (data1?.GroupDatas != null && data2?.GroupDatas != null)
             {
                 // This branch compares every pair except the one where both files are type "4000".
                 // That pair is compared further down, after the legacy renames.
@@ -102,13 +102,14 @@ public class FileMatchService : IFileMatchService
                                 // at the end and only get their place in the list from
                                 // SettingGroupOrderList.
                                 ReGroupSettingGroupObjects(result);
+                                ReOrderSections(result);
                             }
-                            ReOrderSections(result);
                         }
                     }
             }
             #region  To ignore the rename of 24, 27, 59, 59N, 60, 67, 67N, 81, 50G/51G for below version 406.0 version files
             List<GroupData> groupList;
+            if (data1?.GroupDatas != null && data2?.GroupDatas != null)
             {
                 groupList = data1.GroupDatas.Where(item => item.Name.StartsWith("Identification")).ToList();
                 // 408 is the assumed version when no "Relay" SETTINGS_VERS entry is found, so such
@@ -148,7 +149,7 @@ public class FileMatchService : IFileMatchService
 
             // For the pair where both files are type "4000", the comparison runs after the rename
             // step, so the renamed captions are what gets compared.
-            if (data1.GroupDatas != null && data2.GroupDatas != null && fileType1 == "4000" && fileType2 == "4000")
+            if (data1?.GroupDatas != null && data2?.GroupDatas != null && fileType1 == "4000" && fileType2 == "4000")
             {
                 if (schemaValidator.ValidateSchemaAsync())
                 {
@@ -156,13 +157,14 @@ public class FileMatchService : IFileMatchService
                     if (result != null)
                     {
                         ReGroupSettingGroupObjects(result);
+                        ReOrderSections(result);
                     }
-                    ReOrderSections(result);
                 }
             }
             // The DNP ordering runs on whatever result exists at this point, including a result
             // where no comparison ran.
-            DNPDataOrder(result);
+            if (result != null)
+                DNPDataOrder(result);
         }
         catch (Exception ex)
         {
@@ -476,9 +478,9 @@ public class FileMatchService : IFileMatchService
         {
             FillProtectionFunctionCollection(nestedList, protectionFunctionCollection);
             FillProLogicCollection(nestedList, proLogicCollection);
-            // paramDatas.ParamDatas is dereferenced for every setting group, so a result with
-            // setting groups requires the Identification "Setting Groups" setting to be present.
-            FillGroupLogicCollection(nestedList, groupLogicCollection, paramDatas.ParamDatas);
+            // When the Identification "Setting Groups" setting is missing, a null list is passed
+            // and Group Logic names are left unlabelled.
+            FillGroupLogicCollection(nestedList, groupLogicCollection, paramDatas?.ParamDatas);
         }
         if (protectionFunctionCollection?.Count > 0)
         {
