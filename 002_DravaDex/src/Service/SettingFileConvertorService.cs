@@ -109,6 +109,7 @@ namespace DravaDex.Service
             catch (Exception ex)
             {
                 Console.Write($"{ex.Message} {ex.InnerException} {ex.StackTrace}");
+                throw;
             }
             finally
             {
@@ -116,8 +117,8 @@ namespace DravaDex.Service
                 // start with entries left over from this one.
                 reloadModel.removeAll();
             }
-            // When parsing fails, the exception is only written to the console, so the caller may
-            // get an incomplete document.
+            // When parsing fails, the exception is written to the console and passed on to the
+            // caller, so no incomplete document is returned.
             return xmlDocument.OuterXml;
         }
 
