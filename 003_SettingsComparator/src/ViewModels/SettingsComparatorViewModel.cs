@@ -1354,7 +1354,7 @@ namespace SettingsComparator.ViewModels
                 Name = Resources.SettingsComparator_SettingVersion,
                 FirstValue = DataHeader.File1SettingVersion,
                 SecondValue = DataHeader.File2SettingVersion,
-                IsDifferent = DataHeader.File1SettingVersion == DataHeader.File2SettingVersion
+                IsDifferent = DataHeader.File1SettingVersion != DataHeader.File2SettingVersion
             });
             // Both rows are inserted at index 0, so Serial No ends up first and Setting Version
             // second.
@@ -1363,7 +1363,7 @@ namespace SettingsComparator.ViewModels
                 Name = Resources.SettingsComparator_SerialNo,
                 FirstValue = DataHeader.File1SerialNo,
                 SecondValue = DataHeader.File2SerialNo,
-                IsDifferent = DataHeader.File1SerialNo == DataHeader.File2SerialNo
+                IsDifferent = DataHeader.File1SerialNo != DataHeader.File2SerialNo
             });
             _isNodeCollectionEditedForExport = true;
         }
@@ -1381,7 +1381,7 @@ namespace SettingsComparator.ViewModels
                         x.Name.ToUpper() == Resources.SettingsComparator_SettingVersion.ToUpper() &&
                         x.FirstValue == DataHeader.File1SettingVersion &&
                         x.SecondValue == DataHeader.File2SettingVersion &&
-                        x.IsDifferent == (DataHeader.File1SettingVersion == DataHeader.File2SettingVersion));
+                        x.IsDifferent == (DataHeader.File1SettingVersion != DataHeader.File2SettingVersion));
                     if (nodeIndex >= 0)
                     {
                         NodeDataCollection?.RemoveAt(nodeIndex);
@@ -1394,7 +1394,7 @@ namespace SettingsComparator.ViewModels
                         x.Name.ToUpper() == Resources.SettingsComparator_SerialNo.ToUpper() &&
                         x.FirstValue == DataHeader.File1SerialNo &&
                         x.SecondValue == DataHeader.File2SerialNo &&
-                        x.IsDifferent == (DataHeader.File1SerialNo == DataHeader.File2SerialNo));
+                        x.IsDifferent == (DataHeader.File1SerialNo != DataHeader.File2SerialNo));
                     if (nodeIndex >= 0)
                     {
                         NodeDataCollection?.RemoveAt(nodeIndex);
