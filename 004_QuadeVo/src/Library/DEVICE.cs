@@ -148,7 +148,7 @@ namespace QuadeVo.Library
                 sFile = file_path;
 
                 var fileName = Path.GetFileName(file_path);
-                StreamReader readfile = new StreamReader(file_path);
+                using StreamReader readfile = new StreamReader(file_path);
                 string myLine = readfile.ReadLine();
                 // A placeholder object. Key lines that come before the first header go into it and
                 // are never added to any group.
