@@ -123,14 +123,15 @@ namespace QuadeVo.Library
                                 examStr += " |Recording Swing:Inactive";
                             }
                         }
-                        // Each set bit overwrites examStr instead of appending, so only the
-                        // highest set LED bit among 0 to 10 is shown, and the recording text built
-                        // above is lost whenever any LED or alarm bit is set.
+                        // Each set LED bit among 0 to 10 adds its own "|Target LED:n". Only the
+                        // LED text is kept: the ACTIONS value of the same key already shows the
+                        // recording flags, so the recording text built above is not added again.
+                        string ledStr = string.Empty;
                         for (int j = 0; j <= 10; j++)
                         {
                             if (bsFlags[j] == 1)
                             {
-                                examStr = $"|Target LED:{j + 1}";
+                                ledStr += $"|Target LED:{j + 1}";
                                 dispNone = true;
                             }
                         }
@@ -138,16 +139,15 @@ namespace QuadeVo.Library
                         // LED bit.
                         if (bsFlags[11] == 1)
                         {
-                            examStr = $"|Target LED:Alarm";
+                            ledStr = $"|Target LED:Alarm";
                             dispNone = true;
                         }
-                        // With no LED or alarm bit set, "None" also replaces the recording text
-                        // built above.
+                        // With no LED or alarm bit set, "None" is shown.
                         if (!dispNone)
                         {
-                            examStr = "|Target LED:None";
+                            ledStr = "|Target LED:None";
                         }
-                        _actionTokens[i] = examStr;
+                        _actionTokens[i] = ledStr;
                     }
                 }
             }
@@ -188,8 +188,8 @@ namespace QuadeVo.Library
                     if (key.StartsWith("INPUT"))
                     {
                         // INPUTn settings sit at position 61 upward and are kept only while their
-                        // position is within Device.vEI.Count + 120.
-                        if (seq <= Device.vEI.Count + 120)
+                        // input number is within Device.vEI.Count.
+                        if (seq < paramList["INPUT1"] + Device.vEI.Count)
                             base.ParseKVP(kvp, seq);
                     }
                     else
