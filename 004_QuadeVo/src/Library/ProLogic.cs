@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Xml;
 using QuadeVo.ExtensionMethods;
 
@@ -183,7 +184,7 @@ namespace QuadeVo.Library
                 {
                     float v = 0;
 
-                    if (!float.TryParse(pVals[i], out v))
+                    if (!float.TryParse(pVals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         pVals[i] = "Invalid";
                         Invalid = true;
@@ -191,9 +192,9 @@ namespace QuadeVo.Library
                     else
                     {
                         // Rounding is to two decimals, so "1.236" becomes "1.24 s". Parsing
-                        // follows the current culture's decimal separator.
+                        // and output always use '.' as the decimal separator.
                         v = (float)Math.Round(v, 2);
-                        pVals[i] = v.ToString("0.00") + " " + "s";
+                        pVals[i] = v.ToString("0.00", CultureInfo.InvariantCulture) + " " + "s";
                     }
                 }
 
