@@ -21,7 +21,7 @@ namespace QuadeVo.Service
             // It is the first setting data of the "Summation Channels" group, chosen by position
             // rather than by name, so reordering that group's setting data changes which input
             // parameters are found.
-            SettingData OutputMatrix = groupList.Where(x => x.Name == "Summation Channels").FirstOrDefault().SettingDatas.FirstOrDefault();
+            SettingData OutputMatrix = groupList.Where(x => x.Name == "Summation Channels").FirstOrDefault()?.SettingDatas?.FirstOrDefault();
 
             // Any group whose name contains "Setting Group" is processed, using a case-sensitive
             // ordinal match. The Summation Channels group is only read here, never changed.
@@ -318,7 +318,7 @@ namespace QuadeVo.Service
                                 // summation channel data, not in the current group. If it is
                                 // missing, param1 is null, the first condition is false, and the
                                 // enables decide.
-                                ParamData param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
+                                ParamData param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
                                 SettingData welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -334,7 +334,7 @@ namespace QuadeVo.Service
                             // the input is not "None", either the all-disabled test or the zero
                             // threshold alone disables the entry.
                             case "DSHD1_SUM1_CNT_ALRM":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -353,7 +353,7 @@ namespace QuadeVo.Service
                                 }
                                 break;
                             case "DSHD2_SUM1_TRIP":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -364,7 +364,7 @@ namespace QuadeVo.Service
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD2_SUM1_CNT_ALRM":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -388,7 +388,7 @@ namespace QuadeVo.Service
                             // numbering, so the input channel number and the section number must
                             // match.
                             case "DSHD1_SUM2_TRIP":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -399,7 +399,7 @@ namespace QuadeVo.Service
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD1_SUM2_CNT_ALRM":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -418,7 +418,7 @@ namespace QuadeVo.Service
                                 }
                                 break;
                             case "DSHD2_SUM2_TRIP":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -429,7 +429,7 @@ namespace QuadeVo.Service
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD2_SUM2_CNT_ALRM":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -447,7 +447,7 @@ namespace QuadeVo.Service
                                 break;
 
                             case "DSHD1_SUM3_TRIP":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -458,7 +458,7 @@ namespace QuadeVo.Service
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD1_SUM3_CNT_ALRM":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -477,7 +477,7 @@ namespace QuadeVo.Service
                                 }
                                 break;
                             case "DSHD2_SUM3_TRIP":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -488,7 +488,7 @@ namespace QuadeVo.Service
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD2_SUM3_CNT_ALRM":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -506,7 +506,7 @@ namespace QuadeVo.Service
                                 break;
 
                             case "DSHD1_SUM4_TRIP":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -517,7 +517,7 @@ namespace QuadeVo.Service
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD1_SUM4_CNT_ALRM":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -536,7 +536,7 @@ namespace QuadeVo.Service
                                 }
                                 break;
                             case "DSHD2_SUM4_TRIP":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
@@ -547,7 +547,7 @@ namespace QuadeVo.Service
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD2_SUM4_CNT_ALRM":
-                                param1 = OutputMatrix.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
+                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
                                 welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
                                 DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
                                 DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
