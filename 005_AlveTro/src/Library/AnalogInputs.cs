@@ -51,8 +51,9 @@ namespace AlveTro.Library
                 if (Device.vAnalogInputs.Count >= sequenceNo)
                 {
                     base.ParseKVP(kvp, seq);
-                    // DC parameters are stored, but they do not rename an analog channel.
-                    if (!param.StartsWith("DC"))
+                    // DC parameters and names without a channel index are stored, but they do not
+                    // rename an analog channel.
+                    if (!param.StartsWith("DC") && sequenceList.ContainsKey(param))
                     {
                         // For a "4000" file, "I1A" is index 4, so channel [3] gets the value as
                         // its name.
@@ -136,8 +137,8 @@ namespace AlveTro.Library
                 this.sequenceList.Add("IB5", ++seq);
                 this.sequenceList.Add("IC5", ++seq);
             }
-            // For a file type that is neither, DC, IN and the extra sets have index 1 and rename
-            // channel 0.
+            // For a file type that is neither, DC, IN and the extra sets have no channel index and
+            // rename no channel.
             if (Device.FileType == "4500")
             {
                 this.sequenceList.Add("IN1", ++seq);
