@@ -67,9 +67,8 @@ namespace AlveTro.Library
             //15 bit for Breaker Status
             if (bn.Length < 15)
             {
-                // The loop runs with i >= 0, so this pads to 16 digits, not 15: 5 becomes
-                // "0000000000000101".
-                for (int i = 15 - bn.Length; i >= 0; i--)
+                // Pads to 15 digits: 5 becomes "000000000000101".
+                for (int i = 15 - bn.Length; i > 0; i--)
                     bn = "0" + bn;
             }
             return bn;
