@@ -20,8 +20,8 @@ namespace AlveTro.Library
 
         /// <summary>
         /// Enable codes in parse order, used by the next PKUP_LVL line to pick units. The list is
-        /// never cleared, so it grows across stages, and the per-index match below applies only
-        /// while its count equals the value count.
+        /// cleared at each ENAB line, so it holds only the latest stage's codes, and the per-index
+        /// match below applies only while its count equals the value count.
         /// </summary>
         private List<string> enVal = new List<string>();
         public D81(string name, string actualName, int id = 1) : base(name, id)
@@ -53,6 +53,7 @@ namespace AlveTro.Library
             if (k.EndsWith("ENAB"))
             {
                 List<string> val = vv.SplitParamValue();
+                enVal.Clear();
                 for (int i = 0; i < val.Count; i++)
                 {
                     if (!int.TryParse(val[i], out int l))
