@@ -555,11 +555,11 @@ namespace AlveTro.Library
                 soList.Add(new SettingObject("S", "S"));
                 soList.Add(new SettingObject("PF", "PF"));
                 soList.Add(new SettingObject("V1_POS", "V1 pos"));
-                soList.Add(new SettingObject("V1_ZERO", "V1 neg"));
-                soList.Add(new SettingObject("V1_NEG", "V1 zero"));
+                soList.Add(new SettingObject("V1_ZERO", "V1 zero"));
+                soList.Add(new SettingObject("V1_NEG", "V1 neg"));
                 soList.Add(new SettingObject("V2_POS", "V2 pos"));
-                soList.Add(new SettingObject("V2_ZERO", "V2 neg"));
-                soList.Add(new SettingObject("V2_NEG", "V2 zero"));
+                soList.Add(new SettingObject("V2_ZERO", "V2 zero"));
+                soList.Add(new SettingObject("V2_NEG", "V2 neg"));
                 soList.Add(new SettingObject("I1_POS", "I1 pos"));
                 soList.Add(new SettingObject("I1_NEG", "I1 neg"));
                 soList.Add(new SettingObject("I1_ZERO", "I1 zero"));
@@ -696,16 +696,16 @@ namespace AlveTro.Library
                     {
                         soList.Add(new SettingObject("Virtual Input " + i.ToString(), "Virtual Input " + i.ToString()));
                     }
-                    for (int i = 15; i < Device.vOutput.Count; i++)
+                    for (int i = 15; i <= Device.vOutput.Count; i++)
                     {
                         soList.Add(new SettingObject("Output Contact " + i.ToString(), "Output Contact " + i.ToString()));
                     }
                 }
                 else
                 {
-                    // With fewer than 14 outputs, the exclusive bound gives Count minus 1
-                    // contacts, so 10 outputs produce contacts 1 to 9.
-                    for (int i = 1; i < Device.vOutput.Count; i++)
+                    // With fewer than 14 outputs, the inclusive bound gives Count contacts, so 10
+                    // outputs produce contacts 1 to 10.
+                    for (int i = 1; i <= Device.vOutput.Count; i++)
                     {
                         soList.Add(new SettingObject("Output Contact " + i.ToString(), "Output Contact " + i.ToString()));
                     }
