@@ -74,8 +74,8 @@ namespace AlveTro.Library
 
             if (!paramNoDisplayList.ContainsKey(param))
             {
-                // A key that is not in paramList gets sequence 1, so it is handled as if it were
-                // DI1.
+                // A key that is not in paramList gets sequence 1, so it is stored and sorted
+                // as if it were DI1, but it renames no input.
                 seq = paramList.ContainsKey(param) ? paramList[param] : 1;
 
                 // The key is applied only when Device.vEI already holds that many entries. For
@@ -85,7 +85,10 @@ namespace AlveTro.Library
                 {
                     base.ParseKVP(kvp, seq);
                     // The one-based sequence becomes a zero-based index, so DI5 renames vEI[4].
-                    Device.vEI[seq - 1].SetName(value);
+                    if (paramList.ContainsKey(param))
+                    {
+                        Device.vEI[seq - 1].SetName(value);
+                    }
                 }
             }
         }
