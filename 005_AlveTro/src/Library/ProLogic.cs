@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
@@ -131,7 +132,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < ValueList.Count; i++)
                 {
                     float f = 0;
-                    if (!float.TryParse(ValueList[i], out f))
+                    if (!float.TryParse(ValueList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out f))
                     {
                         ValueList[i] = "Invalid";
                         this.Invalid = true;
@@ -139,8 +140,8 @@ namespace AlveTro.Library
                     else
                     {
                         // Times are rounded to two decimals and shown in seconds. Example: "1.234"
-                        // is shown as "1.23 s". float.TryParse uses the current culture, so the
-                        // decimal separator follows it.
+                        // is shown as "1.23 s". float.TryParse uses the invariant culture, so the
+                        // decimal separator in the file is always a dot.
                         f = (float)Math.Round(f, 2);
                         ValueList[i] = $"{f:0.00}" + " s";
                     }
