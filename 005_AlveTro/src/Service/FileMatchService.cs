@@ -80,7 +80,8 @@ namespace AlveTro.Service
                     file1Type = SettingFileConvertorService.fileType;
                     if (deviceDataFile1 == null || deviceDataFile1.GroupDatas?.Count <= 0)
                     {
-                        settingFileConvertor.ConvertIniToObject(filePath1);
+                        deviceDataFile1 = settingFileConvertor.ConvertIniToObject(filePath1);
+                        file1Type = SettingFileConvertorService.fileType;
                     }
                 }
 
@@ -90,7 +91,8 @@ namespace AlveTro.Service
                     file2Type = SettingFileConvertorService.fileType;
                     if (deviceDataFile2 == null || deviceDataFile2.GroupDatas?.Count <= 0)
                     {
-                        settingFileConvertor.ConvertIniToObject(filePath2);
+                        deviceDataFile2 = settingFileConvertor.ConvertIniToObject(filePath2);
+                        file2Type = SettingFileConvertorService.fileType;
                     }
                 }
 
@@ -146,9 +148,8 @@ namespace AlveTro.Service
                                 // section order places only exist once regrouping has created
                                 // them.
                                 ReGroupSettingGroupObjects(result);
+                                ReOrderSections(result);
                             }
-
-                            ReOrderSections(result);
                         }
                     }
                 }
@@ -166,15 +167,17 @@ namespace AlveTro.Service
                         if (result is not null)
                         {
                             ReGroupSettingGroupObjects(result);
+                            ReOrderSections(result);
                         }
-
-                        ReOrderSections(result);
                     }
                 }
 
                 // This runs on every path that reaches it, including when no comparison took
                 // place.
-                DNPDataOrder(result);
+                if (result is not null)
+                {
+                    DNPDataOrder(result);
+                }
             }
             catch (System.Exception ex)
             {
@@ -240,6 +243,7 @@ namespace AlveTro.Service
                 {
                     foreach (var nestedData in item.SettingDatas.Where(x => x.Name.StartsWith("PL")))
                     {
+                        var taggedV1 = new HashSet<ParamData>();
                         foreach (var PrologicV1Item in prologicV1)
                         {
                             if (nestedData.ParamDatas.Where(z => z.Value.Contains(PrologicV1Item)).FirstOrDefault() != null)
@@ -247,6 +251,10 @@ namespace AlveTro.Service
                                 var PrologicV1ItemInTheData = nestedData.ParamDatas.Where(z => z.Value.Contains(PrologicV1Item)).ToList();
                                 foreach (ParamData param in PrologicV1ItemInTheData)
                                 {
+                                    if (!taggedV1.Add(param))
+                                    {
+                                        continue;
+                                    }
                                     var temp = param.Value.Split(" ");
                                     param.Value = temp[0] + " V1 " + string.Join(" ", temp, 1, temp.Length - 1);
                                 }
