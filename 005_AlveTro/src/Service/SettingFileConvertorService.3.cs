@@ -104,7 +104,7 @@ namespace AlveTro.Service
                                     }
                                 }
                             });
-                            groupList.Add(newGroup);
+                            if (!groupList.Contains(newGroup)) groupList.Add(newGroup);
                         }
 
                         else
@@ -132,7 +132,7 @@ namespace AlveTro.Service
                                         }
                                     }
                                 });
-                                groupList.Add(newGroup);
+                                if (!groupList.Contains(newGroup)) groupList.Add(newGroup);
                             }
                         }
                     }
