@@ -189,7 +189,7 @@ namespace FileHandlerService.Library
                             {
                                 // The bit string is reversed so bsFlags[0] is the least
                                 // significant bit.
-                                sValue = CommonLib.ConvertDecimalToBinary(Convert.ToInt32(sValue));
+                                sValue = CommonLib.ConvertDecimalToBinary(_dummy2);
 
                                 detector.bsFlags = sValue.Reverse().Select(c => c == '1' ? 1 : 0).ToList();
                             }
