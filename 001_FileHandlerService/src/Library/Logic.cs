@@ -114,7 +114,7 @@ namespace FileHandlerService.Library
                     long val = 0;
                     if (long.TryParse(data,out val))
                     {
-                        data = CommonLib.ConvertDecimalToBinary(Convert.ToInt32(data));
+                        data = CommonLib.ConvertDecimalToBinary(val);
                         List<int> lfln = data.Reverse().Select(c => c == '1' ? 1 : 0).ToList();
                         detector.bsFlags = lfln;
                     }
