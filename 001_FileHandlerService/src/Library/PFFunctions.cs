@@ -122,9 +122,8 @@ namespace FileHandlerService.Library
                     if (long.TryParse(value, out x))
                     {
                         // The reversed character sequence is mapped to 1 or 0 per character, so
-                        // the last character of the converted string lands at index 0. A value
-                        // that fits a long but not an int makes Convert.ToInt32 throw.
-                        List<int> iArray = CommonLib.ConvertDecimalToBinary(Convert.ToInt32(value)).Reverse().Select(c => c == '1' ? 1 : 0).ToList();
+                        // the last character of the converted string lands at index 0.
+                        List<int> iArray = CommonLib.ConvertDecimalToBinary(x).Reverse().Select(c => c == '1' ? 1 : 0).ToList();
                         detector.bsFlags = iArray;
                     }
                     else
