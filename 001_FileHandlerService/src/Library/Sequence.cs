@@ -182,7 +182,7 @@ namespace FileHandlerService.Library
                     {
                         // The value's binary digits are reversed so that list index 0 holds the
                         // lowest bit, e.g. 6 gives [0,1,1].
-                        System.Collections.Generic.List<int> textBinary = CommonLib.ConvertDecimalToBinary(Convert.ToInt32(comment)).Reverse().Select(c => c == '1' ? 1 : 0).ToList();
+                        System.Collections.Generic.List<int> textBinary = CommonLib.ConvertDecimalToBinary(result).Reverse().Select(c => c == '1' ? 1 : 0).ToList();
                         detector.bsFlags = textBinary;
                     }
                     else
