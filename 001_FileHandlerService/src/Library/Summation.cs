@@ -141,7 +141,7 @@ namespace FileHandlerService.Library
 
                     if (long.TryParse(comment, out result))
                     {
-                        List<int> textBinary = CommonLib.ConvertDecimalToBinary(Convert.ToInt32(comment)).Reverse().Select(c => c == '1' ? 1 : 0).ToList();
+                        List<int> textBinary = CommonLib.ConvertDecimalToBinary(result).Reverse().Select(c => c == '1' ? 1 : 0).ToList();
                         detector.bsFlags = textBinary;
                     }
                     else
