@@ -123,5 +123,44 @@ namespace SettingsComparator.Tests
             Assert.True(Row(diff, "Analog Inputs", "Channel 1", "Rate of Change Interval").IsInvalid2);
             Assert.False(Row(diff, "Analog Inputs", "Channel 1", "Angle Offset").IsInvalid2);
         }
+
+        [Fact]
+        public void DetectorMask_AboveIntRange_IsReadInEveryKindOfSection()
+        {
+            var diff = Compare("mask32.tls", "mask32.tls");
+
+            var enables = diff.GroupDatas.SelectMany(g => g.SettingDatas.SelectMany(s => s.ParamDatas))
+                .Where(p => p.Name.EndsWith(" Enable")).ToList();
+            Assert.Equal(10, enables.Count);
+            Assert.All(enables, p => Assert.Equal("True", p.Value1));
+        }
+
+        [Fact]
+        public void ChatterLimits_WithEmptyValues_ReadAsZero()
+        {
+            var diff = Compare("chatter_empty.tls", "chatter_empty.tls");
+
+            var limits = Assert.Single(diff.GroupDatas, g => g.Name == "Limits").SettingDatas.Single().ParamDatas;
+            Assert.Equal(4, limits.Count);
+            Assert.All(limits, p => Assert.Equal("0 Sec", p.Value1));
+        }
+
+        [Fact]
+        public void ExternalDelay_IsShown()
+        {
+            var diff = Compare("ext_delay.tls", "ext_delay.tls");
+
+            Assert.Equal("5 ms", Row(diff, "External Inputs", "1", "External Delay").Value1);
+        }
+
+        [Fact]
+        public void Compare_ReleasesTheTlsFiles()
+        {
+            Compare("a.tls", "b.tls");
+
+            var dir = Path.Combine(AppContext.BaseDirectory, "data", "tls");
+            using (new FileStream(Path.Combine(dir, "a.tls"), FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+            using (new FileStream(Path.Combine(dir, "b.tls"), FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+        }
     }
 }
