@@ -108,5 +108,74 @@ namespace SettingsComparator.Tests
                 "Class Data/general/Analog Inputs:2 | NA | V1a Angle|Class 1:Active|Deadband:0.5|Scale:0.1",
             }, Differences(result));
         }
+
+        /// <summary>
+        /// Input numbers outside the input lists emptied the whole file: on a 4500 a close pulse of
+        /// 0 indexed EI -1 (SOTF), and without IO_MODEL a breaker initiate in the PL band indexed
+        /// PL -1 of the empty list (79).
+        /// </summary>
+        [Fact]
+        public void FileCompare_ReadsInputNumbersOutsideTheInputLists()
+        {
+            Assert.Contains("Setting Group 1/Protection Functions/SOTF/Close Command Pulse | 0 | EI 2 [External Input 2]",
+                Differences(Compare("sotf_a.lps", "sotf_b.lps")));
+            Assert.Contains(("Setting Group 1/Protection Functions/79/79 Main Aphase Bfi | Disabled | Disabled", false),
+                Rows(Compare("d79.lps", "d79.lps")));
+        }
+
+        /// <summary>
+        /// A value without ';' split to no items, so [PROLOGIC1] NAME=Trip Lockout threw and emptied
+        /// the whole file.
+        /// </summary>
+        [Fact]
+        public void FileCompare_ReadsASingleValueWithoutSeparator()
+        {
+            var result = Compare("prologic_name.lps", "prologic_a.lps");
+
+            Assert.Contains("Setting Group 1/ProLogic/PL 1/Name | Trip Lockout | NA", Differences(result));
+        }
+
+        /// <summary>
+        /// The 60 blocking currents were rounded to one decimal, so 0.05 and 0.1 (and 0.15 and 0.2)
+        /// both showed the same value and the difference was hidden.
+        /// </summary>
+        [Fact]
+        public void FileCompare_Shows60BlockingCurrentsToTwoDecimals()
+        {
+            var result = Compare("d60_a.lps", "d60_b.lps");
+
+            Assert.Equal(new[]
+            {
+                "Setting Group 1/Protection Functions/60/Loss of Potential Alarm I1 Blocking | 0.05 A | 0.10 A",
+                "Setting Group 2/Protection Functions/60/Loss of Potential Alarm 3I0 Blocking | 0.15 A | 0.20 A",
+            }, Differences(result));
+        }
+
+        /// <summary>
+        /// On a machine whose culture uses a decimal comma, the 21N and 46-50 values written with a
+        /// decimal point were read with the point as a group separator (0.5 became 5).
+        /// </summary>
+        [Fact]
+        public void FileCompare_ReadsDecimalPointsOnACommaCultureMachine()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var result = Compare("culture_a.lps", "culture_b.lps");
+
+                Assert.Equal(new[]
+                {
+                    "Setting Group 1/Protection Functions/21N/Ground Distance: Zone 1 Forward Reach | 3,50 ohm | 3,25 ohm",
+                    "Setting Group 1/Protection Functions/21N/Ground Distance: Zone 1 Left Reach (R1) | 1,50 ohm | 1,75 ohm",
+                    "Setting Group 1/Protection Functions/46-50/46-51/67/Negative Sequence Overcurrent: 46-50 Pickup | 0,50 A | 0,75 A",
+                    "Setting Group 1/Protection Functions/46-50/46-51/67/Negative Sequence Overcurrent: 46-50 Pickup Delay | 0,25 s | 0,30 s",
+                }, Differences(result));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
     }
 }
