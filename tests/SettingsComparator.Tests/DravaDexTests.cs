@@ -66,6 +66,71 @@ namespace SettingsComparator.Tests
         }
 
         /// <summary>
+        /// A 4500 file with a 21P zone but no [D21TILT] and no 21N section came back empty.
+        /// </summary>
+        [Fact]
+        public void FileCompare_Reads21PWithout21N()
+        {
+            var result = Compare("d21p_a.lps", "d21p_b.lps");
+
+            Assert.Equal(new[]
+            {
+                "Setting Group 8/Protection Functions/21P/Phase Distance: Zone 1 | Enabled | Disabled",
+            }, Differences(result));
+        }
+
+        /// <summary>
+        /// A file with no setting-group section came back empty: with [BRISAREN] (unit conversion),
+        /// or as a 4000 version 402 file.
+        /// </summary>
+        [Theory]
+        [InlineData("sysparams", "System Parameters/general/Base MVA  | 100.00 | 120.00")]
+        [InlineData("v402", "Identification/Relay/Setting Name | Feeder A | Feeder B")]
+        public void FileCompare_ReadsAFileWithoutSettingGroups(string name, string difference)
+        {
+            var result = Compare($"{name}_a.lps", $"{name}_b.lps");
+
+            Assert.Equal(new[] { difference }, Differences(result));
+        }
+
+        /// <summary>
+        /// a.lps and b.lps without one section (or key): the file came back empty, or FileCompare
+        /// threw when neither file had [SETGRPNAMES].
+        /// </summary>
+        [Theory]
+        [InlineData("[BRISAREN]")]
+        [InlineData("[LINE]")]
+        [InlineData("[SCHEME]")]
+        [InlineData("[PROT_SCHEME]")]
+        [InlineData("[SETGRPNAMES]")]
+        [InlineData("DISTANCE_UNITS=")]
+        public void FileCompare_ReadsSettingGroupsWithoutASection(string left)
+        {
+            var dir = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                string Without(string file)
+                {
+                    var path = Path.Combine(dir, file);
+                    var skip = false;
+                    File.WriteAllLines(path, File.ReadAllLines(Data(file)).Where(line =>
+                    {
+                        if (line.StartsWith("[")) skip = line == left;
+                        return !skip && !line.StartsWith(left);
+                    }));
+                    return path;
+                }
+                var result = new FileMatchService().FileCompare(Without("a.lps"), Without("b.lps"))!;
+
+                Assert.Contains("Setting Group 8/Protection Functions/68/Power Swing Block/Trip: Out of Step Swing Timer | 0.50 s | 0.75 s", Differences(result));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
         /// S3: a [D50G51G] section was dropped, because its name was set from one list and
         /// routed by another.
         /// </summary>
