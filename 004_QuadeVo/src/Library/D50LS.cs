@@ -1,6 +1,7 @@
 using QuadeVo.ExtensionMethods;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -117,7 +118,7 @@ namespace QuadeVo.Library
                 for (int i = 0; i < values.Count; i++)
                 {
                     float x;
-                    if (!float.TryParse(values[i], out x))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
