@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using System.Linq;
 using QuadeVo.ExtensionMethods;
@@ -64,7 +65,7 @@ namespace QuadeVo.Library
                 for (int i = 0; i < result.Count; i++)
                 {
                     float val = 0;
-                    if (!float.TryParse(result[i], out val))
+                    if (!float.TryParse(result[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val))
                     {
                         result[i] = "Invalid";
                         Invalid = true;
