@@ -2,6 +2,7 @@ using QuadeVo.ExtensionMethods;
 using QuadeVo.Library;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -71,7 +72,7 @@ namespace QuadeVo.Library
                 for (int i = 0; i < parsedValue.Count; i++)
                 {
                     float floatParamValue = 0;
-                    if (!Single.TryParse(parsedValue[i], out floatParamValue))
+                    if (!Single.TryParse(parsedValue[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out floatParamValue))
                     {
                         parsedValue[i] = "Invalid";
                         this.Invalid = true;
