@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using QuadeVo;
 using QuadeVo.ExtensionMethods;
@@ -80,7 +81,7 @@ namespace QuadeVo.Library
                 for (int i = 0; i < tpList.Count; i++)
                 {
                     float TPVal = 0;
-                    if (!float.TryParse(tpList[i], out TPVal))
+                    if (!float.TryParse(tpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out TPVal))
                     {
                         tpList[i] = "Invalid";
                         // This flag is only ever set here, never cleared, so one bad element marks
