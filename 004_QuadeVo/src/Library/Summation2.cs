@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using QuadeVo;
 using QuadeVo.ExtensionMethods;
@@ -70,7 +71,7 @@ namespace QuadeVo.Library
                 for (int i = 0; i < tpList.Count; i++)
                 {
                     float TPVal = 0;
-                    if (!float.TryParse(tpList[i], out TPVal))
+                    if (!float.TryParse(tpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out TPVal))
                     {
                         tpList[i] = "Invalid";
                         // Set on any unparsable element and never reset within this class.
