@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace QuadeVo.Library
@@ -59,7 +60,7 @@ namespace QuadeVo.Library
                 for (int i = 0; i < valList.Count(); i++)
                 {
                     float num = 0f;
-                    if (!float.TryParse(valList[i], out num))
+                    if (!float.TryParse(valList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out num))
                     {
                         valList[i] = "Invalid";
                         Invalid = true;
