@@ -1,5 +1,6 @@
 using QuadeVo.Library;
 using QuadeVo.ExtensionMethods;
+using System.Globalization;
 using System.Xml;
 using System.Linq;
 using System.Collections.Generic;
@@ -105,7 +106,7 @@ namespace QuadeVo.Library
                 for (int i = 0; i < paramValues6.Count; i++)
                 {
                     float dblDuration;
-                    if (!float.TryParse(paramValues6[i], out dblDuration))
+                    if (!float.TryParse(paramValues6[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dblDuration))
                     {
                         paramValues6[i] = "Invalid";
                         this.Invalid = true;
