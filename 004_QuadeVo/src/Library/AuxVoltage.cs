@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using QuadeVo.ExtensionMethods;
 
@@ -88,7 +89,7 @@ public class AuxVoltage : SettingObject
             for (int i = 0; i < valuelist.Count; i++)
             {
                 float num = 0;
-                if (!float.TryParse(valuelist[i], out num))
+                if (!float.TryParse(valuelist[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out num))
                 {
                     valuelist[i] = "Invalid";
                     Invalid = true;
