@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using QuadeVo.ExtensionMethods;
 
@@ -141,7 +142,7 @@ namespace QuadeVo.Library
                 for (int i = 0; i < valRange.Count; i++)
                 {
                     float j = 0;
-                    if (float.TryParse(valRange[i], out j) == false)
+                    if (float.TryParse(valRange[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out j) == false)
                     {
                         valRange[i] = "Invalid";
                         this.Invalid = true;
