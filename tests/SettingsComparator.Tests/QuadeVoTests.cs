@@ -1,3 +1,4 @@
+using System.Globalization;
 using QuadeVo.Models;
 using QuadeVo.Service;
 using Xunit;
@@ -79,5 +80,42 @@ public class QuadeVoTests
         Assert.Equal("Power Channels/general/Power Channel -1 Voltage Channel", row.Path);
         Assert.Equal(("Main Voltage", "Invalid"), (row.Row.Value1, row.Row.Value2));
         Assert.True(row.Row.IsInvalid2);
+    }
+
+    [Fact]
+    public void FileCompare_ReadsAFileWithoutSummationChannels()
+    {
+        var result = Compare("nosum_a.sps", "nosum_b.sps");
+
+        Assert.Contains("Setting Group 3/Output Matrix/27 Main: Output Contacts Active:1, 2 |Recording Fault:Inactive |Recording Swing:Inactive | Disabled", Differences(result));
+    }
+
+    [Fact]
+    public void FileCompare_OutputMatrixListsEveryTargetLedAndOnlyTheDevicesInputs()
+    {
+        var result = Compare("om_a.sps", "om_b.sps");
+
+        const string actions = "Output Contacts Active:1, 2 |Recording Fault:Inactive |Recording Swing:Inactive";
+        var rows = Rows(result).Where(r => r.Path.StartsWith("Setting Group 1/Output Matrix/")).ToDictionary(r => r.Path, r => r.Row);
+        Assert.Equal(actions + "|Target LED:1|Target LED:3", rows["Setting Group 1/Output Matrix/27 Main"].Value1);
+        // IO_MODEL=1 gives 9 external inputs, so INPUT10 is not shown.
+        Assert.Equal(new[] { "Setting Group 1/Output Matrix/27 Main", "Setting Group 1/Output Matrix/EI 2" }, rows.Keys.Order());
+    }
+
+    [Fact]
+    public void FileCompare_ReadsProLogicDelaysWithADecimalPointUnderACommaCulture()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var result = Compare("tp_a.sps", "tp_b.sps");
+
+            Assert.Contains("Setting Group 1/ProLogic/PL 1/Pickup Delay: 1.50 s | 1.25 s", Differences(result));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 }
