@@ -1558,13 +1558,13 @@ namespace AlveTro.Library
             SetChannelsInfo();
             SerialNo = "";
             FileType = "";
+            StreamReader objStreamReader = null;
 
             try
             {
                 if (File.Exists(file_path) == false)
                     throw new Exception("Unable to find output file: \n" + file_path);
 
-                StreamReader objStreamReader;
                 sFile = file_path;
 
                 string fileName = Path.GetFileName(file_path);
@@ -2362,6 +2362,10 @@ namespace AlveTro.Library
             {
                 Console.Write($"{e.Message} {e.InnerException} {e.StackTrace}");
                 throw;
+            }
+            finally
+            {
+                objStreamReader?.Dispose();
             }
             return true;
         }
