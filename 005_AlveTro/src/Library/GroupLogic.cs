@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.Xml;
 using AlveTro.ExtensionMethods;
 
@@ -158,7 +159,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < values.Count; i++)
                 {
                     float tmp = 0;
-                    if (float.TryParse(values[i], out tmp) == false)
+                    if (float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp) == false)
                     {
                         values[i] = "Invalid";
                         this.Invalid = true;
