@@ -1,3 +1,4 @@
+using System.Globalization;
 using AlveTro.Models;
 using AlveTro.Service;
 using Xunit;
@@ -145,5 +146,76 @@ public class AlveTroTests
         var rows = Rows(result).Where(r => r.Path.StartsWith("System Parameters/")).Select(r => r.Path).ToList();
         Assert.Contains("System Parameters/general/ Voltage Input Connection: PT Primary", rows);
         Assert.DoesNotContain(rows, p => p.Contains("HV Voltage Input Connection"));
+    }
+
+    /// <summary>
+    /// A [DIGITALNAMES] key that is not DI1..DI24 is kept as a row but must not rename EI 1.
+    /// </summary>
+    [Fact]
+    public void FileCompare_UnknownDigitalNamesKey_KeepsExternalInput1Name()
+    {
+        var result = Compare("DigitalNamesUnknownKey.tps", "DigitalNamesUnknownKey.tps");
+
+        Assert.Equal("EI 1 [Breaker 52a]", Value1(result, "Setting Group 1/Group Logic/GL 1/Input A"));
+        Assert.Equal("Spare", Value1(result, "Identification/External Inputs/Di25"));
+    }
+
+    /// <summary>
+    /// A 4000 relay with 8 outputs (IO_MODEL 4) must label all 8 DNP binary outputs as contacts;
+    /// the last one was dropped and every virtual input label moved up one point.
+    /// </summary>
+    [Fact]
+    public void FileCompare_Dnp4000BinaryOutputs_LabelEveryOutputContact()
+    {
+        var result = Compare("DnpOutputs4000.tps", "DnpOutputs4000.tps");
+
+        Assert.Equal("Output Contact 8 (Active)", Value1(result, "DNP Point Map/general/Binary Outputs:8"));
+        Assert.Equal("Virtual Input 1 (InActive)", Value1(result, "DNP Point Map/general/Binary Outputs:9"));
+    }
+
+    /// <summary>
+    /// In a 4000/4500 pair, a 4000 ProLogic input "59N Trip" matches both "59" and "59N" and got
+    /// V1 inserted twice.
+    /// </summary>
+    [Fact]
+    public void FileCompare_Mixed4000And4500_Tags59NProLogicInputOnce()
+    {
+        var result = Compare("ProLogic59N_4000.tps", "A.tps");
+
+        Assert.Equal("59N V1 Trip", Value1(result, "Setting Group 1/ProLogic/PL 1/Input A"));
+    }
+
+    /// <summary>
+    /// Stage 2's pickup must follow stage 2's own mode (Fixed Level, Hz), not the codes of every
+    /// earlier stage.
+    /// </summary>
+    [Fact]
+    public void FileCompare_D81SecondStageFixedLevel_IsShownInHz()
+    {
+        var result = Compare("D81Stages.tps", "D81Stages.tps");
+
+        Assert.Equal("45.000 Hz", Value1(result, "Setting Group 1/Protection Functions/81/Over/Under-Frequency-2 - V1 Pickup"));
+    }
+
+    /// <summary>
+    /// ProLogic and Group Logic delays written with a dot are read the same on a comma-decimal
+    /// culture; 1.5 was read as 15.
+    /// </summary>
+    [Fact]
+    public void FileCompare_LogicDelaysOnCommaDecimalCulture_AreReadWithDot()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            var result = Compare("LogicDelays.tps", "LogicDelays.tps");
+
+            Assert.Equal("1,50 s", Value1(result, "Setting Group 1/ProLogic/PL 1/Pickup Delay"));
+            Assert.Equal("1,50 s", Value1(result, "Setting Group 1/Group Logic/GL 1/Pickup Delay"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 }
