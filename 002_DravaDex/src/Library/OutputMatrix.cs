@@ -144,13 +144,13 @@ namespace DravaDex.Library
                 {
                     string tmp = string.Empty;
                     bool blNoneAlarm = false;
-                    // Each set bit from 0 to 10 overwrites tmp, so only the highest set LED number
-                    // is kept. Bit 11 then overrides it with Alarm.
+                    // Each set bit from 0 to 10 adds its own LED number. Bit 11 then overrides
+                    // them with Alarm.
                     for (int z = 0; z <= 10; z++)
                     {
                         if (bsFlags[z] == 1)
                         {
-                            tmp = $"|Target LED:{z + 1}";
+                            tmp += $"|Target LED:{z + 1}";
                             blNoneAlarm = true;
                         }
                     }
