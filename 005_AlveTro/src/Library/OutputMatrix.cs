@@ -178,13 +178,13 @@ public class OutputMatrix : SettingObject
                 //「状態監視(2)」
                 var flagList = string.Empty;
                 var senceFlag = false;
-                // Each set bit overwrites flagList, so only the highest numbered LED is kept. Bit
-                // 11, the alarm, replaces any numbered LED.
+                // Each set bit adds its own numbered LED. Bit 11, the alarm, replaces any
+                // numbered LED.
                 for (int j = 0; j <= 10; j++)
                 {
                     if (bsFlags[j] == 1)
                     {
-                        flagList = $"|Target LED:{j + 1}";
+                        flagList += $"|Target LED:{j + 1}";
                         senceFlag = true;
                     }
                 }
