@@ -21,7 +21,7 @@ namespace QuadeVo.Service
             // It is the first setting data of the "Summation Channels" group, chosen by position
             // rather than by name, so reordering that group's setting data changes which input
             // parameters are found.
-            SettingData OutputMatrix = groupList.Where(x => x.Name == "Summation Channels").FirstOrDefault()?.SettingDatas?.FirstOrDefault();
+            SettingData summationChannels = groupList.Where(x => x.Name == "Summation Channels").FirstOrDefault()?.SettingDatas?.FirstOrDefault();
 
             // Any group whose name contains "Setting Group" is processed, using a case-sensitive
             // ordinal match. The Summation Channels group is only read here, never changed.
@@ -318,11 +318,11 @@ namespace QuadeVo.Service
                                 // summation channel data, not in the current group. If it is
                                 // missing, param1 is null, the first condition is false, and the
                                 // enables decide.
-                                ParamData param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
-                                SettingData welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                ParamData param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
+                                SettingData summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_TOTAL_SHD_ENAB")).FirstOrDefault();
                                 // The file version is compared as exact text, so "401" must match
                                 // character for character for the None input to be ignored.
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
@@ -334,12 +334,12 @@ namespace QuadeVo.Service
                             // the input is not "None", either the all-disabled test or the zero
                             // threshold alone disables the entry.
                             case "DSHD1_SUM1_CNT_ALRM":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_TOTAL_SHD_ENAB")).FirstOrDefault();
-                                AlarmPickupCount = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_PKUP_CNT_THRESHOLD")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                AlarmPickupCount = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM1_PKUP_CNT_THRESHOLD")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                 {
                                     param.Value = "Disabled";
@@ -353,23 +353,23 @@ namespace QuadeVo.Service
                                 }
                                 break;
                             case "DSHD2_SUM1_TRIP":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_TOTAL_SHD_ENAB")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                     param.Value = "Disabled";
                                 else if (DSHD1D2Trip?.Value == "Disabled" && DSHD1D2Pickup?.Value == "Disabled" && DSHD1D2Fundamental?.Value == "Disabled")
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD2_SUM1_CNT_ALRM":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_TOTAL_SHD_ENAB")).FirstOrDefault();
-                                AlarmPickupCount = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_PKUP_CNT_THRESHOLD")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN1_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 1")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                AlarmPickupCount = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM1_PKUP_CNT_THRESHOLD")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                 {
                                     param.Value = "Disabled";
@@ -388,23 +388,23 @@ namespace QuadeVo.Service
                             // numbering, so the input channel number and the section number must
                             // match.
                             case "DSHD1_SUM2_TRIP":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_TOTAL_SHD_ENAB")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                     param.Value = "Disabled";
                                 else if (DSHD1D2Trip?.Value == "Disabled" && DSHD1D2Pickup?.Value == "Disabled" && DSHD1D2Fundamental?.Value == "Disabled")
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD1_SUM2_CNT_ALRM":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_TOTAL_SHD_ENAB")).FirstOrDefault();
-                                AlarmPickupCount = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_PKUP_CNT_THRESHOLD")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                AlarmPickupCount = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM2_PKUP_CNT_THRESHOLD")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                 {
                                     param.Value = "Disabled";
@@ -418,23 +418,23 @@ namespace QuadeVo.Service
                                 }
                                 break;
                             case "DSHD2_SUM2_TRIP":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_TOTAL_SHD_ENAB")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                     param.Value = "Disabled";
                                 else if (DSHD1D2Trip?.Value == "Disabled" && DSHD1D2Pickup?.Value == "Disabled" && DSHD1D2Fundamental?.Value == "Disabled")
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD2_SUM2_CNT_ALRM":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_TOTAL_SHD_ENAB")).FirstOrDefault();
-                                AlarmPickupCount = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_PKUP_CNT_THRESHOLD")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN2_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 2")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                AlarmPickupCount = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM2_PKUP_CNT_THRESHOLD")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                     param.Value = "Disabled";
                                 else
@@ -447,23 +447,23 @@ namespace QuadeVo.Service
                                 break;
 
                             case "DSHD1_SUM3_TRIP":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_TOTAL_SHD_ENAB")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                     param.Value = "Disabled";
                                 else if (DSHD1D2Trip?.Value == "Disabled" && DSHD1D2Pickup?.Value == "Disabled" && DSHD1D2Fundamental?.Value == "Disabled")
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD1_SUM3_CNT_ALRM":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_TOTAL_SHD_ENAB")).FirstOrDefault();
-                                AlarmPickupCount = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_PKUP_CNT_THRESHOLD")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                AlarmPickupCount = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM3_PKUP_CNT_THRESHOLD")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                 {
                                     param.Value = "Disabled";
@@ -477,23 +477,23 @@ namespace QuadeVo.Service
                                 }
                                 break;
                             case "DSHD2_SUM3_TRIP":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_TOTAL_SHD_ENAB")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                     param.Value = "Disabled";
                                 else if (DSHD1D2Trip?.Value == "Disabled" && DSHD1D2Pickup?.Value == "Disabled" && DSHD1D2Fundamental?.Value == "Disabled")
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD2_SUM3_CNT_ALRM":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_TOTAL_SHD_ENAB")).FirstOrDefault();
-                                AlarmPickupCount = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_PKUP_CNT_THRESHOLD")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN3_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 3")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                AlarmPickupCount = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM3_PKUP_CNT_THRESHOLD")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                     param.Value = "Disabled";
                                 else
@@ -506,23 +506,23 @@ namespace QuadeVo.Service
                                 break;
 
                             case "DSHD1_SUM4_TRIP":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_TOTAL_SHD_ENAB")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                     param.Value = "Disabled";
                                 else if (DSHD1D2Trip?.Value == "Disabled" && DSHD1D2Pickup?.Value == "Disabled" && DSHD1D2Fundamental?.Value == "Disabled")
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD1_SUM4_CNT_ALRM":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_TOTAL_SHD_ENAB")).FirstOrDefault();
-                                AlarmPickupCount = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_PKUP_CNT_THRESHOLD")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                AlarmPickupCount = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD1_SUM4_PKUP_CNT_THRESHOLD")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                 {
                                     param.Value = "Disabled";
@@ -536,23 +536,23 @@ namespace QuadeVo.Service
                                 }
                                 break;
                             case "DSHD2_SUM4_TRIP":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_TOTAL_SHD_ENAB")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                     param.Value = "Disabled";
                                 else if (DSHD1D2Trip?.Value == "Disabled" && DSHD1D2Pickup?.Value == "Disabled" && DSHD1D2Fundamental?.Value == "Disabled")
                                     param.Value = "Disabled";
                                 break;
                             case "DSHD2_SUM4_CNT_ALRM":
-                                param1 = OutputMatrix?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
-                                welev_settings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
-                                DSHD1D2Trip = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Pickup = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
-                                DSHD1D2Fundamental = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_TOTAL_SHD_ENAB")).FirstOrDefault();
-                                AlarmPickupCount = welev_settings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_PKUP_CNT_THRESHOLD")).FirstOrDefault();
+                                param1 = summationChannels?.ParamDatas.Where(x => x.Name == "SUM_CHAN4_INPUT_CHAN1").FirstOrDefault();
+                                summationSettings = group.SettingDatas.Where(s => s.Name.Contains("Summation 4")).FirstOrDefault();
+                                DSHD1D2Trip = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_NOMINAL_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Pickup = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_FUND_RATIO_ENAB")).FirstOrDefault();
+                                DSHD1D2Fundamental = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_TOTAL_SHD_ENAB")).FirstOrDefault();
+                                AlarmPickupCount = summationSettings?.ParamDatas.Where(s => s.Name.Contains("DSHD2_SUM4_PKUP_CNT_THRESHOLD")).FirstOrDefault();
                                 if (param1?.Value == "None" && Device.FileVersion != "401")
                                 {
                                     param.Value = "Disabled";
