@@ -184,12 +184,12 @@ namespace FileHandlerService.Library
                         Detector detector = vDetector[theKey];
                         if (detector != null)
                         {
-                            long _dummy2 = 0;
-                            if (Int64.TryParse(sValue, out _dummy2) == true)
+                            long flagsValue = 0;
+                            if (Int64.TryParse(sValue, out flagsValue) == true)
                             {
                                 // The bit string is reversed so bsFlags[0] is the least
                                 // significant bit.
-                                sValue = CommonLib.ConvertDecimalToBinary(_dummy2);
+                                sValue = CommonLib.ConvertDecimalToBinary(flagsValue);
 
                                 detector.bsFlags = sValue.Reverse().Select(c => c == '1' ? 1 : 0).ToList();
                             }
