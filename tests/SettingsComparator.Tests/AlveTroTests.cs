@@ -75,7 +75,7 @@ public class AlveTroTests
     }
 
     /// <summary>
-    /// Slip: GROUPLOGIC13 was missing from GroupLogicList, so GL 13 never reached a setting group.
+    /// GROUPLOGIC13 was missing from GroupLogicList, so GL 13 never reached a setting group.
     /// </summary>
     [Fact]
     public void FileCompare_GroupLogic13_IsCompared()
@@ -86,7 +86,7 @@ public class AlveTroTests
     }
 
     /// <summary>
-    /// Slip: a lone [D59] or [D50G51G] section got no function name and its keys were lost.
+    /// A lone [D59] or [D50G51G] section got no function name and its keys were lost.
     /// </summary>
     [Fact]
     public void FileCompare_LoneD59AndD50G51GSections_AreKept()
@@ -98,7 +98,7 @@ public class AlveTroTests
     }
 
     /// <summary>
-    /// Slip: the 27-2 trip followed stage 1's enable (D27_1_ENAB) instead of D27_2_ENAB.
+    /// The 27-2 trip followed stage 1's enable (D27_1_ENAB) instead of D27_2_ENAB.
     /// </summary>
     [Fact]
     public void FileCompare_D27Stage2Disabled_DisablesStage2Trip()
@@ -110,7 +110,7 @@ public class AlveTroTests
     }
 
     /// <summary>
-    /// Slip: a 4500 Class Data list of 218 points or fewer threw at ParamDatas[218] and emptied the
+    /// A 4500 Class Data list of 218 points or fewer threw at ParamDatas[218] and emptied the
     /// whole file.
     /// </summary>
     [Fact]
@@ -122,7 +122,7 @@ public class AlveTroTests
     }
 
     /// <summary>
-    /// Slip: the same key in ACTIONS and OUTPUTS gave two rows of one name in the one Output Matrix
+    /// The same key in ACTIONS and OUTPUTS gave two rows of one name in the one Output Matrix
     /// object, so a file compared with itself showed differences.
     /// </summary>
     [Fact]
@@ -135,7 +135,7 @@ public class AlveTroTests
     }
 
     /// <summary>
-    /// Slip: for two 4000 files the "HV Voltage Input Connection" rename tested Name instead of
+    /// For two 4000 files the "HV Voltage Input Connection" rename tested Name instead of
     /// Caption and never fired.
     /// </summary>
     [Fact]
