@@ -90,6 +90,30 @@ namespace SettingsComparator.Tests
                 group.SettingDatas.Select(s => (s.Name, Assert.Single(s.ParamDatas).Value1)));
         }
 
+        /// <summary>
+        /// A PMU angle reference (888) was always given channel group 1, so it took the place of
+        /// channel group 1 and left its own channel group unmatched.
+        /// </summary>
+        [Fact]
+        public void ChannelGroup_PmuReference_KeepsItsChannelGroupNumber()
+        {
+            var diff = Compare("chgrp.tls", "chgrp_pmu.tls");
+
+            var group = Assert.Single(diff.GroupDatas, g => g.Name == "Channel Group");
+            Assert.Equal(new[] { ("1", "Line1:Va", "Line1:Va"), ("2", "Line1:Ia", "PMU (GPS, 1PPS)") },
+                group.SettingDatas.Select(s => (s.Name, Assert.Single(s.ParamDatas).Value1, s.ParamDatas[0].Value2)));
+        }
+
+        /// <summary>
+        /// A file that fails to parse came back empty, and was then shown with every row of the
+        /// other file against "NA" instead of as an error.
+        /// </summary>
+        [Fact]
+        public void Compare_WithAnUnreadableTls_Throws()
+        {
+            Assert.ThrowsAny<Exception>(() => Compare("a.tls", "slot_over_limit.tls"));
+        }
+
         [Theory]
         [InlineData("pmudgtl_ei.tls")]
         [InlineData("pmuvi_ei.tls")]

@@ -276,8 +276,8 @@ namespace DravaDex.Service
                         {
                             channelGroup.SettingDatas.Add(new SettingData
                             {
-                                ID = "1",
-                                Name = "1",
+                                ID = sourceSetting.ID,
+                                Name = sourceSetting.Name,
                                 ParamDatas = new List<ParamData>()
                                 {
                                     new ParamData

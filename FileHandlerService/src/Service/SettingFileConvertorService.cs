@@ -12,8 +12,8 @@ namespace FileHandlerService.Service
     public class SettingFileConvertorService : ISettingFileConvertorService
     {
         /// <summary>
-        /// Errors, including a missing file, are only written to the console and never thrown, so
-        /// the caller gets an empty DeviceData. ConvertXmlToObject rethrows instead.
+        /// Errors, including a missing file, are written to the console and rethrown, as in
+        /// ConvertXmlToObject.
         /// </summary>
         public DeviceData ConvertIniToObject(string filePath)
         {
@@ -34,6 +34,7 @@ namespace FileHandlerService.Service
             catch (Exception ex)
             {
                 Console.Write(ex.Message + " " + ex.InnerException + " " + ex.StackTrace);
+                throw;
             }
             return deviceData;
         }
@@ -207,8 +208,8 @@ namespace FileHandlerService.Service
                         {
                             groupData.SettingDatas.Add(new SettingData
                             {
-                                ID = "1",
-                                Name = "1",
+                                ID = setData.ID,
+                                Name = setData.Name,
                                 ParamDatas = new List<ParamData>
                             {
                                 new ParamData

@@ -100,8 +100,8 @@ namespace QuadeVo.Service
                         {
                             channelGroup.SettingDatas.Add(new SettingData
                             {
-                                ID = "1",
-                                Name = "1",
+                                ID = cData.ID,
+                                Name = cData.Name,
                                 ParamDatas = new List<ParamData>
                                 {
                                     new ParamData
