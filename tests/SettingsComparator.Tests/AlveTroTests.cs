@@ -218,4 +218,40 @@ public class AlveTroTests
             CultureInfo.CurrentCulture = culture;
         }
     }
+
+    /// <summary>
+    /// System Parameters read decimals in the current culture, so 25.5 became 255 under de-DE, and
+    /// a fractional input number passed the float check and then threw, emptying the whole file.
+    /// </summary>
+    [Fact]
+    public void FileCompare_SystemParametersOnCommaDecimalCulture_ReadDotDecimalsAndMarkAFractionalInputInvalid()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            var result = Compare("SystemParameters.tps", "SystemParameters.tps");
+
+            Assert.Equal("25,5 MVA", Value1(result, "System Parameters/general/Transformer 3 Phase Capacity"));
+            Assert.Equal("EI 2 [External Input 2]", Value1(result, "System Parameters/general/Current Input 1 External Input Selection"));
+            Assert.Equal("Invalid", Value1(result, "System Parameters/general/Current IN 1 External Input Selection"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    /// <summary>
+    /// An Ambient Temp. Alarm output in a file without a Record Length group threw, and the whole
+    /// file came back empty.
+    /// </summary>
+    [Fact]
+    public void FileCompare_OutputMatrixWithoutRecordLength_IsStillUpdated()
+    {
+        var result = Compare("NoRecordLength.tps", "NoRecordLength.tps");
+
+        Assert.Equal("Disabled", Value1(result, "Setting Group 1/Output Matrix/87 Trip"));
+        Assert.StartsWith("Output Contacts Active:1", Value1(result, "Setting Group 1/Output Matrix/Ambient Temp. Alarm"));
+    }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using AlveTro.ExtensionMethods;
 using System.Xml;
@@ -146,11 +147,10 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         // Example: "3.456" becomes "3.46 ohm". The "0.00" format keeps trailing
-                        // zeros, so "3" becomes "3.00 ohm". The parse uses the current culture, so
-                        // the decimal separator depends on the machine.
+                        // zeros, so "3" becomes "3.00 ohm".
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
                     }
@@ -169,7 +169,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
@@ -189,7 +189,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
@@ -209,7 +209,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
@@ -229,7 +229,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " deg";
@@ -249,7 +249,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " s";
@@ -269,7 +269,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " A";
@@ -289,7 +289,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " A";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using AlveTro.ExtensionMethods;
 using System.Xml;
@@ -207,10 +208,9 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
-                        // Example: "12.3456" becomes "12.35 ohm". The parse follows the current
-                        // culture's decimal separator.
+                        // Example: "12.3456" becomes "12.35 ohm".
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
                     }
@@ -229,7 +229,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
@@ -249,7 +249,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
@@ -269,7 +269,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 2);
                         params_[i] = retFloat.ToString("0.00") + " ohm";
@@ -289,7 +289,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         // Example: "80.06" becomes "80.1 deg".
                         retFloat = (float)Math.Round((double)retFloat, 1);
@@ -310,7 +310,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         // Example: "0.5" becomes "0.50 s", with two fixed decimals.
                         retFloat = (float)Math.Round((double)retFloat, 2);
@@ -331,7 +331,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         // Example: "0.26" becomes "0.3 A".
                         retFloat = (float)Math.Round((double)retFloat, 1);
@@ -353,7 +353,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " deg";
@@ -374,7 +374,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " deg";
@@ -395,7 +395,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " ohm";
@@ -416,7 +416,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " ohm";
@@ -437,7 +437,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " deg";
@@ -458,7 +458,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " deg";
@@ -479,7 +479,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " deg";
@@ -500,7 +500,7 @@ namespace AlveTro.Library
                 float retFloat = 0f;
                 for (int i = 0; i < params_.Count; i++)
                 {
-                    if (float.TryParse(params_[i], out retFloat))
+                    if (float.TryParse(params_[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out retFloat))
                     {
                         retFloat = (float)Math.Round((double)retFloat, 1);
                         params_[i] = retFloat.ToString("0.0") + " deg";

@@ -1,6 +1,7 @@
 using AlveTro.ExtensionMethods;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -91,7 +92,7 @@ namespace AlveTro.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -110,7 +111,7 @@ namespace AlveTro.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -129,7 +130,7 @@ namespace AlveTro.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -148,7 +149,7 @@ namespace AlveTro.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;

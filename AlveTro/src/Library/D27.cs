@@ -1,6 +1,7 @@
 using AlveTro.ExtensionMethods;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -134,7 +135,7 @@ namespace AlveTro.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -153,7 +154,7 @@ namespace AlveTro.Library
                 var values = value.SplitParamValue();
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (!float.TryParse(values[i], out var f))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var f))
                     {
                         values[i] = "Invalid";
                         Invalid = true;

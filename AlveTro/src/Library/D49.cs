@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -135,7 +136,7 @@ namespace AlveTro.Library
                 {
                     float number = 0f;
 
-                    if (!float.TryParse(values[a], out number))
+                    if (!float.TryParse(values[a], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
                     {
                         values[a] = "Invalid";
                         Invalid = true;
@@ -170,7 +171,7 @@ namespace AlveTro.Library
                 for (int a = 0; a < values.Count; a++)
                 {
                     float number = 0f;
-                    if (!float.TryParse(values[a], out number))
+                    if (!float.TryParse(values[a], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
                     {
                         values[a] = "Invalid";
                         Invalid = true;
@@ -200,7 +201,7 @@ namespace AlveTro.Library
                 for (int a = 0; a < values.Count; a++)
                 {
                     float number = 0f;
-                    if (!float.TryParse(values[a], out number))
+                    if (!float.TryParse(values[a], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
                     {
                         values[a] = "Invalid";
                         Invalid = true;
@@ -222,7 +223,7 @@ namespace AlveTro.Library
                 for (int a = 0; a < values.Count; a++)
                 {
                     float number = 0f;
-                    if (!float.TryParse(values[a], out number))
+                    if (!float.TryParse(values[a], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
                     {
                         values[a] = "Invalid";
                         Invalid = true;
@@ -280,7 +281,7 @@ namespace AlveTro.Library
                 {
                     float number = 0f;
 
-                    if (!float.TryParse(values[a], out number))
+                    if (!float.TryParse(values[a], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
                     {
                         values[a] = "Invalid";
                         Invalid = true;
@@ -305,7 +306,7 @@ namespace AlveTro.Library
                 {
                     float number = 0f;
 
-                    if (!float.TryParse(values[a], out number))
+                    if (!float.TryParse(values[a], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
                     {
                         values[a] = "Invalid";
                         Invalid = true;
@@ -328,7 +329,7 @@ namespace AlveTro.Library
                 {
                     float number = 0f;
 
-                    if (!float.TryParse(values[a], out number))
+                    if (!float.TryParse(values[a], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
                     {
                         values[a] = "Invalid";
                         Invalid = true;
@@ -352,7 +353,7 @@ namespace AlveTro.Library
                 {
                     float number = 0f;
 
-                    if (!float.TryParse(values[a], out number))
+                    if (!float.TryParse(values[a], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
                     {
                         values[a] = "Invalid";
                         Invalid = true;

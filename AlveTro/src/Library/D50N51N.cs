@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -132,7 +133,7 @@ namespace AlveTro.Library
 				for ( int i = 0; i < _values.Count; i++)
 				{
 					float tmpdouble = 0.0f;
-					if (!float.TryParse(_values[i], out tmpdouble))
+					if (!float.TryParse(_values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpdouble))
 					{
 						_values[i] = "Invalid";
 						Invalid = true;
@@ -152,7 +153,7 @@ namespace AlveTro.Library
 				for ( int i = 0; i < _values.Count; i++)
 				{
 					float tmpdouble = 0.0f;
-					if (!float.TryParse(_values[i], out tmpdouble))
+					if (!float.TryParse(_values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpdouble))
 					{
 						_values[i] = "Invalid";
 						Invalid = true;
@@ -174,7 +175,7 @@ namespace AlveTro.Library
 					// Here the value is parsed as a float, so "1.0" passes the check but then hits
 					// default and shows as Enabled.
 					float tmpdouble = 0.0f;
-					if (!float.TryParse(values[i], out tmpdouble))
+					if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpdouble))
 					{
 						values[i] = "Invalid";
 						Invalid = true;
@@ -198,7 +199,7 @@ namespace AlveTro.Library
 				for ( int i = 0; i < _values.Count; i++)
 				{
 					float tmpdouble = 0.0f;
-					if (!float.TryParse(_values[i], out tmpdouble))
+					if (!float.TryParse(_values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpdouble))
 					{
 						_values[i] = "Invalid";
 						Invalid = true;
@@ -248,7 +249,7 @@ namespace AlveTro.Library
 				for ( int i = 0; i < values.Count; i++)
 				{
 					float tmpdouble = 0.0f;
-					if (!float.TryParse(values[i], out tmpdouble))
+					if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpdouble))
 					{
 						values[i] = "Invalid";
 						Invalid = true;
@@ -269,7 +270,7 @@ namespace AlveTro.Library
 				for ( int i = 0; i < values.Count; i++)
 				{
 					float tmpdouble = 0.0f;
-					if (!float.TryParse(values[i], out tmpdouble))
+					if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpdouble))
 					{
 						values[i] = "Invalid";
 						Invalid = true;
@@ -289,7 +290,7 @@ namespace AlveTro.Library
 				for ( int i = 0; i < values.Count; i++)
 				{
 					float tmpdouble = 0.0f;
-					if (!float.TryParse(values[i], out tmpdouble))
+					if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpdouble))
 					{
 						values[i] = "Invalid";
 						Invalid = true;
@@ -309,7 +310,7 @@ namespace AlveTro.Library
 				for ( int i = 0; i < values.Count; i++)
 				{
 					float tmpdouble = 0.0f;
-					if (!float.TryParse(values[i], out tmpdouble))
+					if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpdouble))
 					{
 						values[i] = "Invalid";
 						Invalid = true;
@@ -329,7 +330,7 @@ namespace AlveTro.Library
 				for ( int i = 0; i < values.Count; i++)
 				{
 					float tmpdouble = 0.0f;
-					if (!float.TryParse(values[i], out tmpdouble))
+					if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpdouble))
 					{
 						values[i] = "Invalid";
 						Invalid = true;

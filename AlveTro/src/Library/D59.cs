@@ -1,6 +1,7 @@
 using AlveTro.ExtensionMethods;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -155,7 +156,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < values.Count; i++)
                 {
                     float x;
-                    if (!float.TryParse(values[i], out x))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -181,7 +182,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < values.Count; i++)
                 {
                     float x;
-                    if (!float.TryParse(values[i], out x))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x))
                     {
                         values[i] = "Invalid";
                         Invalid = true;
@@ -290,7 +291,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < valueList.Count; i++)
                 {
                     float v = 0;
-                    if (!Single.TryParse(valueList[i], out v))
+                    if (!Single.TryParse(valueList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         valueList[i] = "Invalid";
                         Invalid = true;
@@ -311,7 +312,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < valueList.Count; i++)
                 {
                     float v = 0;
-                    if (!Single.TryParse(valueList[i], out v))
+                    if (!Single.TryParse(valueList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         valueList[i] = "Invalid";
                         Invalid = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -95,9 +96,8 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    // float.TryParse uses the current culture, so the decimal separator depends on
-                    // the machine running the parse.
-                    if (!float.TryParse(list[i], out v))
+                    // The file's decimal separator is always a dot, whatever the machine's culture.
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -166,7 +166,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -186,7 +186,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -207,7 +207,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -227,7 +227,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -247,7 +247,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -98,7 +99,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -120,7 +121,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -171,7 +172,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -191,7 +192,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -86,7 +87,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -111,7 +112,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -132,7 +133,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -199,7 +200,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -219,7 +220,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -239,7 +240,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -259,7 +260,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;
@@ -279,7 +280,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < list.Count; i++)
                 {
                     float v = 0;
-                    if (!float.TryParse(list[i], out v))
+                    if (!float.TryParse(list[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v))
                     {
                         list[i] = "Invalid";
                         Invalid = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -99,7 +100,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;
@@ -119,7 +120,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;
@@ -138,7 +139,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;
@@ -187,7 +188,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;
@@ -206,7 +207,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;
@@ -225,7 +226,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;
@@ -244,7 +245,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;
@@ -263,7 +264,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -101,7 +102,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;
@@ -121,7 +122,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;
@@ -140,7 +141,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;

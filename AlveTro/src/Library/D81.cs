@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -84,7 +85,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;
@@ -103,7 +104,7 @@ namespace AlveTro.Library
                                         // When the mode is Disabled, the unit is guessed from the
                                         // range. 50 to 70 exclusive is treated as a frequency,
                                         // e.g. "59.5" becomes "59.500 Hz".
-                                        if (float.TryParse(val[i], out checker) && (checker > 50 && checker < 70))
+                                        if (float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out checker) && (checker > 50 && checker < 70))
                                         {
                                             l = (float)Math.Round(l, 3);
                                             val[i] = l.ToString("0.000") + " Hz"; 
@@ -115,7 +116,7 @@ namespace AlveTro.Library
                                             // treated as a rate, e.g. "-1.25" becomes "-1.2 Hz/s"
                                             // under float rounding. Values outside both ranges
                                             // keep their raw text.
-                                            if (float.TryParse(val[i], out mvTest) && ((mvTest >= 0.1 && mvTest <= 10) || (mvTest >= -10 && mvTest <= -0.1)))
+                                            if (float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out mvTest) && ((mvTest >= 0.1 && mvTest <= 10) || (mvTest >= -10 && mvTest <= -0.1)))
                                             {
                                                 l = (float)Math.Round(l, 1);
                                                 val[i] = l.ToString("0.0") + " Hz/s";
@@ -139,7 +140,7 @@ namespace AlveTro.Library
                                 default:
                                     {
                                         var checker = 0f;
-                                        if (float.TryParse(val[i], out checker) && (checker > 50 && checker < 70))
+                                        if (float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out checker) && (checker > 50 && checker < 70))
                                         {
                                             l = (float)Math.Round(l, 3);
                                             val[i] = l.ToString("0.000") + " Hz";
@@ -147,7 +148,7 @@ namespace AlveTro.Library
                                         else
                                         {
                                             var mvTest = 0f;
-                                            if (float.TryParse(val[i], out mvTest) && ((mvTest >= 0.1 && mvTest <=10) || (mvTest >= -10 && mvTest <= -0.1)))
+                                            if (float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out mvTest) && ((mvTest >= 0.1 && mvTest <=10) || (mvTest >= -10 && mvTest <= -0.1)))
                                             {
                                                 l = (float)Math.Round(l, 1);
                                                 val[i] = l.ToString("0.0") + " Hz/s";
@@ -163,12 +164,12 @@ namespace AlveTro.Library
                             // Same range rule as mode 0. The check is done without any mode
                             // information.
                             var checker = 0f;
-                            if (float.TryParse(val[i], out checker) && (checker > 50 && checker < 70))
+                            if (float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out checker) && (checker > 50 && checker < 70))
                             {
                                 l = (float)Math.Round(l, 3);
                                 val[i] = l.ToString("0.000") + " Hz";
                             }
-                            else if (float.TryParse(val[i], out checker))
+                            else if (float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out checker))
                             {
                                 if ((checker >= 0.1 && checker <= 10) || (checker >= -10 && checker <= -0.1))
                                 {
@@ -189,7 +190,7 @@ namespace AlveTro.Library
                 List<string> val = vv.SplitParamValue();
                 for (int i = 0; i < val.Count; i++)
                 {
-                    if (!float.TryParse(val[i], out float l))
+                    if (!float.TryParse(val[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float l))
                     {
                         val[i] = "Invalid";
                         Invalid = true;

@@ -1,6 +1,7 @@
 using AlveTro.ExtensionMethods;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -68,7 +69,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < iominValList.Count; i++)
                 {
                     decimal val = 0;
-                    if (!decimal.TryParse(iominValList[i], out val))
+                    if (!decimal.TryParse(iominValList[i], NumberStyles.Number, CultureInfo.InvariantCulture, out val))
                     {
                         iominValList[i] = "Invalid";
                         Invalid = true;
@@ -96,7 +97,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < iominValList.Count; i++)
                 {
                     decimal val = 0;
-                    if (!decimal.TryParse(iominValList[i], out val))
+                    if (!decimal.TryParse(iominValList[i], NumberStyles.Number, CultureInfo.InvariantCulture, out val))
                     {
                         iominValList[i] = "Invalid";
                         Invalid = true;
@@ -127,7 +128,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < sListVal.Count; i++)
                 {
                     decimal val = 0;
-                    if (!decimal.TryParse(sListVal[i], out val))
+                    if (!decimal.TryParse(sListVal[i], NumberStyles.Number, CultureInfo.InvariantCulture, out val))
                     {
                         sListVal[i] = "Invalid";
                         Invalid = true;
@@ -147,7 +148,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tListVal.Count; i++)
                 {
                     decimal val = 0;
-                    if (!decimal.TryParse(tListVal[i], out val))
+                    if (!decimal.TryParse(tListVal[i], NumberStyles.Number, CultureInfo.InvariantCulture, out val))
                     {
                         tListVal[i] = "Invalid";
                         Invalid = true;

@@ -1,6 +1,7 @@
 using AlveTro.ExtensionMethods;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -79,7 +80,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < iominValList.Count; i++)
                 {
                     float val = 0;
-                    if (!float.TryParse(iominValList[i], out val))
+                    if (!float.TryParse(iominValList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val))
                     {
                         iominValList[i] = "Invalid";
                         Invalid = true;
@@ -99,7 +100,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < iominValList.Count; i++)
                 {
                     float val = 0;
-                    if (!float.TryParse(iominValList[i], out val))
+                    if (!float.TryParse(iominValList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val))
                     {
                         iominValList[i] = "Invalid";
                         Invalid = true;
@@ -119,7 +120,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < sListVal.Count; i++)
                 {
                     float val = 0;
-                    if (!float.TryParse(sListVal[i], out val))
+                    if (!float.TryParse(sListVal[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val))
                     {
                         sListVal[i] = "Invalid";
                         Invalid = true;
@@ -139,7 +140,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < sListVal.Count; i++)
                 {
                     float val = 0;
-                    if (!float.TryParse(sListVal[i], out val))
+                    if (!float.TryParse(sListVal[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val))
                     {
                         sListVal[i] = "Invalid";
                         Invalid = true;
@@ -158,7 +159,7 @@ namespace AlveTro.Library
                 // The CT ratio is read as a single value, not a list, and is shown without a unit,
                 // for example 400 gives "400.00".
                 float val = 0;
-                if (!float.TryParse(value, out val))
+                if (!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val))
                 {
                     value = "Invalid";
                     Invalid = true;

@@ -1,3 +1,4 @@
+using System.Globalization;
 namespace AlveTro.Library
 {
     using AlveTro.ExtensionMethods;
@@ -116,7 +117,7 @@ namespace AlveTro.Library
                 for (var h = 0; h < tempVals.Count; h++)
                 {
                     double dTemp;
-                    if (double.TryParse(tempVals[h], out dTemp) == false)
+                    if (double.TryParse(tempVals[h], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dTemp) == false)
                     {
                         tempVals[h] = "Invalid"; 
                         Invalid = true;
@@ -137,7 +138,7 @@ namespace AlveTro.Library
                 for (var h = 0; h < tempVals.Count; h++)
                 {
                     double dTemp;
-                    if (double.TryParse(tempVals[h], out dTemp) == false)
+                    if (double.TryParse(tempVals[h], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dTemp) == false)
                     {
                         tempVals[h] = "Invalid";
                         Invalid = true;
@@ -182,7 +183,7 @@ namespace AlveTro.Library
                 for (var h = 0; h < tempVals.Count; h++)
                 {
                     double dTemp;
-                    if (double.TryParse(tempVals[h], out dTemp) == false)
+                    if (double.TryParse(tempVals[h], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dTemp) == false)
                     {
                         tempVals[h] = "Invalid";
                         Invalid = true;
@@ -192,7 +193,7 @@ namespace AlveTro.Library
                         double range;
                         // Values outside 1 to 10 keep their raw text with no unit, for example
                         // "12" stays "12"; they are not flagged invalid.
-                        if (double.TryParse(tempVals[h], out range) != false)
+                        if (double.TryParse(tempVals[h], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out range) != false)
                         {
                             if (range >= 1 && range <= 10)
                                 tempVals[h] = dTemp.ToString("0.0") + " V";
@@ -208,7 +209,7 @@ namespace AlveTro.Library
                 for (var h = 0; h < tempVals.Count; h++)
                 {
                     double dTemp;
-                    if (double.TryParse(tempVals[h], out dTemp) == false)
+                    if (double.TryParse(tempVals[h], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dTemp) == false)
                     {
                         tempVals[h] = "Invalid";
                         Invalid = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -152,7 +153,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < ss.Count; i++)
                 {
                     double iVal = 0;
-                    if (!double.TryParse(ss[i], out iVal))
+                    if (!double.TryParse(ss[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out iVal))
                     {
                         ss[i] = "Invalid";
                         this.Invalid = true;
@@ -252,7 +253,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < ss.Count; i++)
                 {
                     double iVal = 0;
-                    if (!double.TryParse(ss[i], out iVal))
+                    if (!double.TryParse(ss[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out iVal))
                     {
                         ss[i] = "Invalid";
                         this.Invalid = true;
@@ -272,7 +273,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < ss.Count; i++)
                 {
                     double iVal = 0;
-                    if (!double.TryParse(ss[i], out iVal))
+                    if (!double.TryParse(ss[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out iVal))
                     {
                         ss[i] = "Invalid";
                         this.Invalid = true;
@@ -295,7 +296,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < ss.Count; i++)
                 {
                     double iVal = 0;
-                    if (!double.TryParse(ss[i], out iVal))
+                    if (!double.TryParse(ss[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out iVal))
                     {
                         ss[i] = "Invalid";
                         this.Invalid = true;
@@ -315,7 +316,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < ss.Count; i++)
                 {
                     double iVal = 0;
-                    if (!double.TryParse(ss[i], out iVal))
+                    if (!double.TryParse(ss[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out iVal))
                     {
                         ss[i] = "75.00";
                         this.Invalid = true;
@@ -358,7 +359,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < ss.Count; i++)
                 {
                     double iVal = 0;
-                    if (!double.TryParse(ss[i], out iVal))
+                    if (!double.TryParse(ss[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out iVal))
                     {
                         ss[i] = "Invalid";
                         this.Invalid = true;
@@ -379,7 +380,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < ss.Count; i++)
                 {
                     double iVal = 0;
-                    if (!double.TryParse(ss[i], out iVal))
+                    if (!double.TryParse(ss[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out iVal))
                     {
                         ss[i] = "Invalid";
                         this.Invalid = true;
@@ -396,7 +397,7 @@ namespace AlveTro.Library
             else if (key.EndsWith("INPUT_TYPE"))
             {
                 float iVal = 0;
-                if (!float.TryParse(val, out iVal))
+                if (!float.TryParse(val, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out iVal))
                 {
                     val = "Invalid";
                     this.Invalid = true;
@@ -464,7 +465,7 @@ namespace AlveTro.Library
                 key = $"Dropout_Timers_Output_{s}";
 
                 float iVal = 0;
-                if (!float.TryParse(val, out iVal))
+                if (!float.TryParse(val, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out iVal))
                 {
                     val = "Invalid";
                     this.Invalid = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using System.Linq;
 
@@ -41,7 +42,7 @@ namespace AlveTro.Library
 
                 float x = 0;
 
-                if (!float.TryParse(value, out x))
+                if (!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x))
                 {
                     value = "Invalid";
                     Invalid = true;
@@ -61,7 +62,7 @@ namespace AlveTro.Library
 
                 float x = 0;
 
-                if (!float.TryParse(value, out x))
+                if (!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x))
                 {
                     value = "Invalid";
                     Invalid = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using AlveTro.ExtensionMethods;
 
@@ -137,7 +138,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -167,7 +168,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -191,7 +192,7 @@ namespace AlveTro.Library
                     float param_val = 0;
                     // This flag is parsed as a float, so a value like "1.5" is accepted and shown
                     // as "Enabled". The other enable flags use int.TryParse.
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -217,7 +218,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -276,7 +277,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -299,7 +300,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -321,7 +322,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -343,7 +344,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -365,7 +366,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -413,7 +414,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -515,7 +516,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -537,7 +538,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;
@@ -585,7 +586,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < param_vals.Count; i++)
                 {
                     float param_val = 0;
-                    if (!float.TryParse(param_vals[i], out param_val))
+                    if (!float.TryParse(param_vals[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out param_val))
                     {
                         param_vals[i] = "Invalid";
                         Invalid = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -142,7 +143,7 @@ namespace AlveTro.Library
             if (paramName.EndsWith("PT_PRIMARY"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -159,7 +160,7 @@ namespace AlveTro.Library
             if (paramName.EndsWith("PT_SECONDARY"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -178,7 +179,7 @@ namespace AlveTro.Library
             {
 
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -197,7 +198,7 @@ namespace AlveTro.Library
             if (paramName.EndsWith("PT_TURNS_RATIO") || paramName.EndsWith("V1_PTRATIO") || paramName.EndsWith("V2_PTRATIO") || paramName.EndsWith("PTRATIO"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -215,7 +216,7 @@ namespace AlveTro.Library
             else if (paramName.EndsWith("PHASECAP"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -261,7 +262,7 @@ namespace AlveTro.Library
             else if (paramName.EndsWith("TAPCHANGERATE"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -360,7 +361,7 @@ namespace AlveTro.Library
             else if (paramName.EndsWith("TRISEHS") || paramName.EndsWith("TRISETOP"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -376,7 +377,7 @@ namespace AlveTro.Library
             else if (paramName.EndsWith("TEMPRISE"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -392,7 +393,7 @@ namespace AlveTro.Library
                 float temp = 0;
                 // Parsed as a float, but the switch matches exact strings, so "1.0" passes the
                 // parse and is shown as self cooled.
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -430,7 +431,7 @@ namespace AlveTro.Library
             else if (paramName.EndsWith("TAUHS") || paramName.EndsWith("TAUTOP"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -534,7 +535,7 @@ namespace AlveTro.Library
             else if (paramName.EndsWith("CT_PRIMARY"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -577,7 +578,7 @@ namespace AlveTro.Library
             else if (paramName.EndsWith("CTTURNS_RATIO") || paramName.EndsWith("_CTTURNS"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -592,16 +593,15 @@ namespace AlveTro.Library
             }
             else if (paramName.EndsWith("DIGCONTROLS"))
             {
-                float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                int temp = 0;
+                if (!int.TryParse(paramValue, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
                 }
                 else
                 {
-                    // The float check passed, but int.Parse throws on a value such as "2.5". Input
-                    // numbers 1..24 refer to entries in Device.vEI, 1-based.
+                    // Input numbers 1..24 refer to entries in Device.vEI, 1-based.
                     if (int.Parse(paramValue) >= 1 && int.Parse(paramValue) < 25)
                     {
                         if (Device.vEI.Count < int.Parse(paramValue))
@@ -627,7 +627,7 @@ namespace AlveTro.Library
             else if (paramName == "HV_VOLTAGE" || paramName == "LV_VOLTAGE" || paramName == "TV_VOLTAGE")
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -809,7 +809,7 @@ namespace AlveTro.Library
             else if (paramName.EndsWith("_HIGHTEMP") || paramName.EndsWith("_LOWTEMP"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;
@@ -826,7 +826,7 @@ namespace AlveTro.Library
             else if (paramName.EndsWith("_HIGHCUR") || paramName.EndsWith("_LOWCUR"))
             {
                 float temp = 0;
-                if (!float.TryParse(paramValue, out temp))
+                if (!float.TryParse(paramValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                 {
                     paramValue = "Invalid";
                     Invalid = true;

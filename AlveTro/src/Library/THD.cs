@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using AlveTro.ExtensionMethods;
@@ -91,7 +92,7 @@ namespace AlveTro.Library
                     float temp = 0;
                     // A bad entry is marked Invalid in place, so the other entries keep their
                     // positions in the joined value.
-                    if (!float.TryParse(values[i], out temp))
+                    if (!float.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp))
                     {
                         values[i] = "Invalid";
                         Invalid = true;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using AlveTro.ExtensionMethods;
 
 namespace AlveTro.Library
@@ -132,7 +133,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tmpList.Count; i++)
                 {
                     float tmp_num = 0;
-                    if (!float.TryParse(tmpList[i], out tmp_num))
+                    if (!float.TryParse(tmpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp_num))
                     {
                         tmpList[i] = "Invalid";
                         Invalid = true;
@@ -159,7 +160,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tmpList.Count; i++)
                 {
                     float tmp_num = 0;
-                    if (!float.TryParse(tmpList[i], out tmp_num))
+                    if (!float.TryParse(tmpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp_num))
                     {
                         tmpList[i] = "Invalid";
                         Invalid = true;
@@ -187,7 +188,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tmpList.Count; i++)
                 {
                     float tmp_num = 0;
-                    if (!float.TryParse(tmpList[i], out tmp_num))
+                    if (!float.TryParse(tmpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp_num))
                     {
                         tmpList[i] = "Invalid";
                         Invalid = true;
@@ -209,7 +210,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tmpList.Count; i++)
                 {
                     float tmp_num = 0;
-                    if (!float.TryParse(tmpList[i], out tmp_num))
+                    if (!float.TryParse(tmpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp_num))
                     {
                         tmpList[i] = "Invalid";
                         Invalid = true;
@@ -231,7 +232,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tmpList.Count; i++)
                 {
                     float tmp_num = 0;
-                    if (!float.TryParse(tmpList[i], out tmp_num))
+                    if (!float.TryParse(tmpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp_num))
                     {
                         tmpList[i] = "Invalid";
                         Invalid = true;
@@ -287,7 +288,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tmpList.Count; i++)
                 {
                     float tmp_num = 0;
-                    if (!float.TryParse(tmpList[i], out tmp_num))
+                    if (!float.TryParse(tmpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp_num))
                     {
                         tmpList[i] = "Invalid";
                         Invalid = true;
@@ -308,7 +309,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tmpList.Count; i++)
                 {
                     float tmp_num = 0;
-                    if (!float.TryParse(tmpList[i], out tmp_num))
+                    if (!float.TryParse(tmpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp_num))
                     {
                         tmpList[i] = "Invalid";
                         Invalid = true;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using AlveTro.ExtensionMethods;
 using System.Xml;
 
@@ -78,7 +79,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tmpList.Count; i++)
                 {
                     float tmp_num = 0;
-                    if (!float.TryParse(tmpList[i], out tmp_num))
+                    if (!float.TryParse(tmpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp_num))
                     {
                         tmpList[i] = "Invalid";
                         Invalid = true;
@@ -102,7 +103,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tmpList.Count; i++)
                 {
                     float tmp_num = 0;
-                    if (!float.TryParse(tmpList[i], out tmp_num))
+                    if (!float.TryParse(tmpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp_num))
                     {
                         tmpList[i] = "Invalid";
                         Invalid = true;
@@ -124,7 +125,7 @@ namespace AlveTro.Library
                 for (int i = 0; i < tmpList.Count; i++)
                 {
                     float tmp_num = 0;
-                    if (!float.TryParse(tmpList[i], out tmp_num))
+                    if (!float.TryParse(tmpList[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmp_num))
                     {
                         tmpList[i] = "Invalid";
                         Invalid = true;

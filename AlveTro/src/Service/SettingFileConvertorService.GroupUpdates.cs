@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using AlveTro.Service;
 using AlveTro.Library;
@@ -92,8 +93,8 @@ namespace AlveTro.Service
                         {
                             newGroup.SettingDatas.Add(new SettingData()
                             {
-                                ID = "1",
-                                Name = "1",
+                                ID = s.ID,
+                                Name = s.Name,
                                 ParamDatas = new List<ParamData>()
                                 {
                                     new ParamData()
@@ -156,7 +157,7 @@ namespace AlveTro.Service
                     if (dataRow != null)
                     {
                         // decimal.Parse throws on a value that is not numeric.
-                        decimal deadband = CommonLib.RemoveUnwantedZeros<decimal>(decimal.Parse(dataRow.Value));
+                        decimal deadband = CommonLib.RemoveUnwantedZeros<decimal>(decimal.Parse(dataRow.Value, CultureInfo.InvariantCulture));
                         // The same parsed value is tagged as Deadband or Scale depending on the
                         // source group's name. For example, "Ia Mag" becomes "Ia
                         // Mag|Deadband:0.5".

@@ -40,13 +40,12 @@ namespace AlveTro.Service
                         {
                             case "AMBTEMPALARM":
                                 // Unlike the per-group lookups, this searches the whole groupList.
-                                // If no group name contains "Record Length", FirstOrDefault
-                                // returns null and the unguarded SettingDatas access throws. Only
-                                // the first settings block of that group is searched, and the
-                                // parameter name must equal "EVENT_AUTO_SAVE" exactly. Because the
-                                // source sits outside the setting group, every setting group gets
-                                // the same result for this output.
-                                bfSetting = groupList.Where(s => s.Name.Contains("Record Length")).FirstOrDefault().SettingDatas.FirstOrDefault()?.ParamDatas.Where(s => s.Name == "EVENT_AUTO_SAVE").FirstOrDefault();
+                                // If no group name contains "Record Length", the output is left as
+                                // it was. Only the first settings block of that group is searched,
+                                // and the parameter name must equal "EVENT_AUTO_SAVE" exactly.
+                                // Because the source sits outside the setting group, every setting
+                                // group gets the same result for this output.
+                                bfSetting = groupList.Where(s => s.Name.Contains("Record Length")).FirstOrDefault()?.SettingDatas.FirstOrDefault()?.ParamDatas.Where(s => s.Name == "EVENT_AUTO_SAVE").FirstOrDefault();
                                 // A missing parameter, or a null Value, compares unequal to
                                 // "Disabled", so the output is left as it was. The same holds for
                                 // every null-conditional lookup below.
@@ -57,11 +56,10 @@ namespace AlveTro.Service
                                 break;
                             case "TOPOILALARM":
                                 // Also read from the whole file, not from the current setting
-                                // group. A missing "System Parameters" group makes the unguarded
-                                // SettingDatas access throw. The trigger value here is
-                                // "Calculated", not "Disabled". The first parameter whose name
-                                // contains "TOPOIL" decides.
-                                bfSetting = groupList.Where(s => s.Name.Contains("System Parameters")).FirstOrDefault().SettingDatas.FirstOrDefault()?.ParamDatas.Where(s => s.Name.Contains("TOPOIL")).FirstOrDefault();
+                                // group. A missing "System Parameters" group leaves the output as
+                                // it was. The trigger value here is "Calculated", not "Disabled".
+                                // The first parameter whose name contains "TOPOIL" decides.
+                                bfSetting = groupList.Where(s => s.Name.Contains("System Parameters")).FirstOrDefault()?.SettingDatas.FirstOrDefault()?.ParamDatas.Where(s => s.Name.Contains("TOPOIL")).FirstOrDefault();
                                 if (bfSetting?.Value == "Calculated")
                                 {
                                     data.Value = "Disabled";
